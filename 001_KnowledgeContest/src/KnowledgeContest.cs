@@ -1,0 +1,107 @@
+using System.Data;
+using System.Text;
+
+using System.Windows.Forms;
+using System.Threading.Tasks;
+using System.Runtime.CompilerServices;
+
+using System.Media;
+
+
+using System.Data.OleDb;
+using System.Data.SqlClient;
+using System.IO.Ports;
+using System.Web;
+using System.Web.Script.Serialization;
+
+using DataClass;
+using MQTTnet;
+using MQTTnet.Core;
+using MQTTnet.Core.Client;
+using MQTTnet.Core.Packets;
+using MQTTnet.Core.Protocol;
+using Paway.Windows.Forms;
+using RespondDll;
+using UsbLibrary;
+
+namespace KnowledgeContest
+{
+    public struct TeamAnswer
+    {
+        public string PartName { get; set; }
+        public string ChildPartName { get; set; }
+        public string TitleId { get; set; }
+        public string Answer { get; set; }
+        public string val { get; set; }
+    }
+    class PublicVar
+    {
+        public static bool bool_isload { get; set; }
+
+        public static bool exit { get; set; }
+        public static int uploadnum { get; set; }
+
+
+        public static MainForm Frm_main;
+    }
+
+    public class OverMqtt
+    {
+        public static void overthisMqtt()
+        {
+
+
+            // The order id is parsed only when registered; an unregistered install uses 0, so
+            // every topic below becomes "quizshow0". A registered but non-numeric order id throws
+            // here.
+            int intorderid = QuizshowRegClass.PublicRegVar.boolreg ? int.Parse(QuizshowRegClass.PublicRegVar.orderid) : 0;
+
+            string ipaddress = DataClass.Class_Function.ReadIniStr("系统设置", "ip地址", "");
+
+            // A missing or empty ini entry falls back to a fixed address.
+            if (string.IsNullOrEmpty(ipaddress))
+            {
+                ipaddress = "203.0.113.10";
+            }
+
+            // The web call runs on a worker thread so a slow or failing service does not hold up
+            // the MQTT notices below.
+            Task.Run(() =>
+            {
+                StringBuilder sb = new StringBuilder();
+                JavaScriptSerializer serializer = new JavaScriptSerializer();
+                serializer.Serialize(new { now = intorderid }, sb);
+
+                DataClass.HttpService.Post(sb.ToString(), "http://" + ipaddress + ":3000/user/deleteQuizUser/");
+            });
+
+
+            // The "over" notice goes first, then an empty message on the same topic, then an empty
+            // message on each team's subtopic.
+            var mqttresult = new MqttApplicationMessage("quizshow" + intorderid.ToString(), Encoding.UTF8.GetBytes("{\"type\":\"over\"}"), MqttQualityOfServiceLevel.ExactlyOnce, false);
+
+            PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult);
+
+            mqttresult = new MqttApplicationMessage("quizshow" + intorderid.ToString(), new byte[0], MqttQualityOfServiceLevel.AtMostOnce, false);
+
+            PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult);
+            // Team ids come from the team table, giving one subtopic per team, for example
+            // "quizshow0/3" for team 3.
+            var intl = new MyModule().getListString<int>("select id from 代表队信息", "id");
+
+
+            foreach (var l in intl)
+            {
+                mqttresult = new MqttApplicationMessage("quizshow" + intorderid.ToString() + "/" + l.ToString(), new byte[0], MqttQualityOfServiceLevel.ExactlyOnce, false);
+                PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult);
+            }
+
+            // The client is dropped right after the publishes are started and is not awaited, so
+            // they are not confirmed before the reference is gone.
+            PublicVar.Frm_main.EditTeam.mqttClient = null;
+        }
+
+
+
+    }
+}

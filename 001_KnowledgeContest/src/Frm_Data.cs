@@ -150,10 +150,10 @@ namespace KnowledgeContest
 
             // Picture key "16" is this screen's own background, and "2" is used when it has none.
             // The change-picture menu item writes under "16".
-            Image img = DealdbImg.ReadPhoto("16", "背景图片");
+            Image img = Class_Function.ReadPhoto("16", "背景图片");
             if (img == null)
             {
-                img = DealdbImg.ReadPhoto("2", "背景图片");
+                img = Class_Function.ReadPhoto("2", "背景图片");
             }
             BackgroundImage = img;
         }
@@ -171,7 +171,7 @@ namespace KnowledgeContest
 
         private void 更换背景图片ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DealdbImg.ChangePhoto(this, "16", "背景图片");
+            Class_Function.ChangePhoto(this, "16", "背景图片");
         }
 
         public void Initialize()
@@ -280,7 +280,7 @@ namespace KnowledgeContest
             // The display mode is read again on every activation, and the data is queried again
             // each time. A changed setting or new buzzer results show up the next time the form is
             // activated.
-            string shuaxin = DataClass.Class_Function.ReadIniStr("系统设置", "显示模式", "表格");
+            string shuaxin = Class_Function.ReadIniStr("系统设置", "显示模式", "表格");
             if (shuaxin == "表格")
             {
                 dataGridView1.Visible = true;

@@ -1,3 +1,4 @@
+using MyProject;
 using MyWinForm;
 using System;
 using System.Windows.Forms;
@@ -40,7 +41,7 @@ namespace KnowledgeContest
             // ChildPartName + controlType name. For example, "A" and "B" give "AB" followed by
             // that name.
             base.BaseForm_Load(sender, e);
-            control_Biaoqian1.Myformat = MyWinformControl.MyControlPublicClass.GetLocSizeImg(PartName + ChildPartName + controlType.ToString(),"规则", BtnImageId, control_Biaoqian1);
+            control_Biaoqian1.Myformat = Class_Function.GetLocSizeImg(PartName + ChildPartName + controlType.ToString(),"规则", BtnImageId, control_Biaoqian1);
         }
 
         //公用鼠标进入事件

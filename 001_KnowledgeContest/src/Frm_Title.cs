@@ -171,7 +171,7 @@ namespace KnowledgeContest
                 if (QuizshowRegClass.PublicRegVar.BoolNet)
                 {
                     int num;
-                    new Myclass().getnumsql("select count(*) from Money where 订单id=" + QuizshowRegClass.PublicRegVar.orderid + " and 名称 like 'BL抢答器%'", out num);
+                    new MyClass().getnumsql("select count(*) from Money where 订单id=" + QuizshowRegClass.PublicRegVar.orderid + " and 名称 like 'BL抢答器%'", out num);
                 }
 
                 // The buzzer type defaults to 主机抢答器. A configured wired port takes precedence, and
@@ -375,11 +375,11 @@ namespace KnowledgeContest
                     ct.ChildPartName = ChildPartName;
                 }
             }
-            ct_timu.Myformat = MyControlPublicClass.GetLocSizeImg("题目" + PartName + ChildPartName, "题目" + str1 + str2, "6", ct_timu);
-            ct_daan.Myformat = MyControlPublicClass.GetLocSizeImg("答案" + PartName + ChildPartName, "答案" + str1 + str2, "7", ct_daan);
-            ct_tihao.Myformat = MyControlPublicClass.GetLocSizeImg("题号" + PartName + ChildPartName, "题号" + str1 + str2, "8", ct_tihao);
-            ct_time.Myformat = MyControlPublicClass.GetLocSizeImg("时间" + PartName + ChildPartName, "时间" + str1 + str2, "9", ct_time);
-            ct_ts.Myformat = MyControlPublicClass.GetLocSizeImg("提示" + PartName + ChildPartName, "提示" + str1 + str2, "11", ct_ts);
+            ct_timu.Myformat = Class_Function.GetLocSizeImg("题目" + PartName + ChildPartName, "题目" + str1 + str2, "6", ct_timu);
+            ct_daan.Myformat = Class_Function.GetLocSizeImg("答案" + PartName + ChildPartName, "答案" + str1 + str2, "7", ct_daan);
+            ct_tihao.Myformat = Class_Function.GetLocSizeImg("题号" + PartName + ChildPartName, "题号" + str1 + str2, "8", ct_tihao);
+            ct_time.Myformat = Class_Function.GetLocSizeImg("时间" + PartName + ChildPartName, "时间" + str1 + str2, "9", ct_time);
+            ct_ts.Myformat = Class_Function.GetLocSizeImg("提示" + PartName + ChildPartName, "提示" + str1 + str2, "11", ct_ts);
             // Taken after the saved layout is applied. 恢复默认位置ToolStripMenuItem_Click moves the
             // labels back to these points and writes them to the ini.
             point1 = ct_timu.Location;
@@ -665,7 +665,7 @@ namespace KnowledgeContest
                 stream.Close();
                 stream.Dispose();
             }
-            if (MyControlPublicVar.bool_start && PublicVar.Frm_main != null)
+            if (MyModule.bool_start && PublicVar.Frm_main != null)
             {
                 PublicVar.Frm_main.txt_timu.Text = PartName + " " + ChildPartName + "  共" + dt.Rows.Count.ToString() + "题\r\n" + (xuhao + 1).ToString() + "." + ct_timu.Str_name;
                 PublicVar.Frm_main.txt_daan.Text = dt.Rows[xuhao]["答案"].ToString();
@@ -674,9 +674,9 @@ namespace KnowledgeContest
             // For example, part "A", child "B" and id 17 give "题目AB17", with "题目AB" passed as the
             // second key.
             string ddd = xuhao == 0 ? "" : dt.Rows[xuhao]["id"].ToString();
-            ct_timu.MyLabFormat = MyControlPublicClass.GetLocSizeImg("题目" + PartName + ChildPartName + ddd, "题目" + PartName + ChildPartName, "6", old_ct_timu, false, ddd);
+            ct_timu.MyLabFormat = Class_Function.GetLocSizeImg("题目" + PartName + ChildPartName + ddd, "题目" + PartName + ChildPartName, "6", old_ct_timu, false, ddd);
             ct_timu.str_timuid = ddd;
-            ct_daan.MyLabFormat = MyControlPublicClass.GetLocSizeImg("答案" + PartName + ChildPartName + ddd, "答案" + PartName + ChildPartName, "7", old_ct_daan, false, ddd);
+            ct_daan.MyLabFormat = Class_Function.GetLocSizeImg("答案" + PartName + ChildPartName + ddd, "答案" + PartName + ChildPartName, "7", old_ct_daan, false, ddd);
             ct_daan.str_timuid = ddd;
             if (dt.Rows[xuhao]["照片"] != DBNull.Value)
             {
@@ -850,7 +850,7 @@ namespace KnowledgeContest
             btn_zt.Text = "暂      停";
             xuhao++;
             // For the split-type buzzer, buzzing is restarted on every question change.
-            if (bool_respond && respond.respondtype == RespondType.分体式抢答器) btn_respond_Click(sender, e);
+            if (bool_respond && respond.respondertype == ResponderType.分体式抢答器) btn_respond_Click(sender, e);
         }
 
         /// <summary>
@@ -1282,7 +1282,7 @@ namespace KnowledgeContest
             btn_zt.Text = "暂      停";
 
             xuhao--;
-            if (bool_respond && respond.respondtype == RespondType.分体式抢答器) btn_respond_Click(sender, e);
+            if (bool_respond && respond.respondertype == ResponderType.分体式抢答器) btn_respond_Click(sender, e);
         }
 
         /// <summary>
@@ -1356,10 +1356,10 @@ namespace KnowledgeContest
         {
             if (bool_tf)
             {
-                LocSizeImg locSizeImg1 = MyControlPublicClass.GetLocSizeImg(PartName + ChildPartName + "代表队", str1 + str2 + "代表队", "19", new Size(128, 86));
-                LocSizeImg locSizeImg2 = MyControlPublicClass.GetLocSizeImg("代表队名称", "12", new Size(128, 32), Color.Black, Color.LightGray);
-                LocSizeImg locSizeImg3 = MyControlPublicClass.GetLocSizeImg("代表队分数", "19", new Size(128, 30), Color.Black, Color.White);
-                LocSizeImg locSizeImg4 = MyControlPublicClass.GetLocSizeImg("代表队答案", "99", new Size(128, 30), Color.Black, Color.White);
+                LocSizeImg locSizeImg1 = Class_Function.GetLocSizeImg(PartName + ChildPartName + "代表队", str1 + str2 + "代表队", "19", new Size(128, 86));
+                LocSizeImg locSizeImg2 = Class_Function.GetLocSizeImg("代表队名称", "12", new Size(128, 32), Color.Black, Color.LightGray);
+                LocSizeImg locSizeImg3 = Class_Function.GetLocSizeImg("代表队分数", "19", new Size(128, 30), Color.Black, Color.White);
+                LocSizeImg locSizeImg4 = Class_Function.GetLocSizeImg("代表队答案", "99", new Size(128, 30), Color.Black, Color.White);
                 for (int i = 0; i < listscore.Count; i++)
                 {
                     listscore[i].xuhao = i + 1;
@@ -1481,10 +1481,10 @@ namespace KnowledgeContest
                     分数标签水平居中ToolStripMenuItem.Visible = true;
                     toolStripMenuItem1.Visible = true;
                 }
-                LocSizeImg locSizeImg1 = MyControlPublicClass.GetLocSizeImg(PartName + ChildPartName + "代表队", str1 + str2 + "代表队", "20", new Size(128, 86));
-                LocSizeImg locSizeImg2 = MyControlPublicClass.GetLocSizeImg("代表队名称", "12", new Size(128, 32), Color.Black, Color.LightGray);
-                LocSizeImg locSizeImg3 = MyControlPublicClass.GetLocSizeImg("代表队分数", "19", new Size(128, 30), Color.Black, Color.White);
-                LocSizeImg locSizeImg4 = MyControlPublicClass.GetLocSizeImg("代表队答案", "99", new Size(128, 30), Color.Black, Color.White);
+                LocSizeImg locSizeImg1 = Class_Function.GetLocSizeImg(PartName + ChildPartName + "代表队", str1 + str2 + "代表队", "20", new Size(128, 86));
+                LocSizeImg locSizeImg2 = Class_Function.GetLocSizeImg("代表队名称", "12", new Size(128, 32), Color.Black, Color.LightGray);
+                LocSizeImg locSizeImg3 = Class_Function.GetLocSizeImg("代表队分数", "19", new Size(128, 30), Color.Black, Color.White);
+                LocSizeImg locSizeImg4 = Class_Function.GetLocSizeImg("代表队答案", "99", new Size(128, 30), Color.Black, Color.White);
                 listscore = new List<Control_Score>();
                 var dt_team = MyMc.getDataTable("select * from 代表队信息 where 是否显示=true order by id");
                 SuspendLayout();
@@ -1525,7 +1525,7 @@ namespace KnowledgeContest
                     Controls.Add(control_score);
                     control_score.SendToBack();
                 }
-                if (bool_yulan) MyControlPublicVar.toolbar.listscore = listscore;
+                if (bool_yulan) MyModule.toolbar.listscore = listscore;
             }
 
             if (bool_datiqi && bool_tf)

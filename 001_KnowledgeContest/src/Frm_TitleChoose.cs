@@ -1,3 +1,5 @@
+using MyWinformControl;
+using DataClass;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -279,7 +281,7 @@ namespace KnowledgeContest
         {
             try
             {
-                if (Audio != null && Audio.PlayState == PlayState.开始播放)
+                if (Audio != null && Audio.PlayState == PlayState.Playing)
                 {
                     Audio.Stop();
                 }
@@ -466,7 +468,7 @@ namespace KnowledgeContest
             this.timer1.Enabled = false;
             this.btn_start.Enabled = true;
             this.btn_stop.Enabled = false;
-            if (Audio != null && Audio.PlayState == PlayState.开始播放)
+            if (Audio != null && Audio.PlayState == PlayState.Playing)
             {
                 Audio.Stop();
             }

@@ -1,3 +1,4 @@
+using MyProject;
 using System;
 using System.Linq;
 using System.Data;
@@ -14,10 +15,7 @@ using MyWinForm;
 using MyWinformControl;
 using MQTTnet;
 using MQTTnet.Core;
-using MQTTnet.Core.Server;
 using MQTTnet.Core.Client;
-using MQTTnet.Core.Diagnostics;
-using MQTTnet.Core.Packets;
 using MQTTnet.Core.Protocol;
 using System.Collections.Concurrent;
 
@@ -68,7 +66,7 @@ namespace KnowledgeContest
         protected override void BaseForm_Load(object sender, EventArgs e)
         {
             base.BaseForm_Load(sender, e);
-            control_Biaoqian1.Myformat = MyWinformControl.MyControlPublicClass.GetLocSizeImg(PartName + ChildPartName + controlType.ToString(), "抽题", BtnImageId, control_Biaoqian1);
+            control_Biaoqian1.Myformat = Class_Function.GetLocSizeImg(PartName + ChildPartName + controlType.ToString(), "抽题", BtnImageId, control_Biaoqian1);
             // Every question number of this part and category gets a text "False" flag column,
             // used later to remove drawn questions from the pool.
             dt = MyMc.getDataTable("select 序号,'False' as 是否选择 from 题库 where 题目类型='" + SqlText(PartName) + "' and 分类='" + SqlText(ChildPartName) + "'");

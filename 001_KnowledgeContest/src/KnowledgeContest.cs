@@ -1,3 +1,4 @@
+using MyProject;
 using System.Data;
 using System.Text;
 
@@ -18,11 +19,9 @@ using DataClass;
 using MQTTnet;
 using MQTTnet.Core;
 using MQTTnet.Core.Client;
-using MQTTnet.Core.Packets;
 using MQTTnet.Core.Protocol;
 using Paway.Windows.Forms;
 using RespondDll;
-using UsbLibrary;
 
 namespace KnowledgeContest
 {
@@ -43,6 +42,14 @@ namespace KnowledgeContest
 
 
         public static MainForm Frm_main;
+        public static Frm_Home Frm_home;
+        public static System.Collections.Generic.List<Frm_Title> list_title;
+        public static System.Collections.Generic.List<Frm_Guize> list_guize;
+        public static System.Collections.Generic.List<Frm_Choose> list_childchoose;
+        public static Frm_Choose Frm_choose;
+        public static System.Windows.Forms.Form Frm_result;
+        public static string biaoshi;
+        public static Frm_TitleChoose frmtitlechoose;
     }
 
     public class OverMqtt
@@ -56,7 +63,7 @@ namespace KnowledgeContest
             // here.
             int intorderid = QuizshowRegClass.PublicRegVar.boolreg ? int.Parse(QuizshowRegClass.PublicRegVar.orderid) : 0;
 
-            string ipaddress = DataClass.Class_Function.ReadIniStr("系统设置", "ip地址", "");
+            string ipaddress = Class_Function.ReadIniStr("系统设置", "ip地址", "");
 
             // A missing or empty ini entry falls back to a fixed address.
             if (string.IsNullOrEmpty(ipaddress))

@@ -1,3 +1,4 @@
+using MyProject;
 using System;
 using System.Windows.Forms;
 using DataClass;

@@ -1,3 +1,4 @@
+using MyProject;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +11,6 @@ using DataClass;
 using MyWinformControl;
 using MyWinForm;
 using DataClass.EncryptStr;
-using DataClass.CheckString;
 
 
 namespace KnowledgeContest
@@ -35,7 +35,7 @@ namespace KnowledgeContest
             {
                 return templist;
             }
-            LocSizeImg myFormat = MyControlPublicClass.GetLocSizeImg(PartName + ChildPartName + controlType.ToString(), BtnImageId);
+            LocSizeImg myFormat = Class_Function.GetLocSizeImg(PartName + ChildPartName + controlType.ToString(), BtnImageId);
             Control_Biaoqian btn;
             int x = Class_Function.ReadIniInt("分辨率", "x", "1366");
             int y = Class_Function.ReadIniInt("分辨率", "y", "768");
@@ -155,7 +155,7 @@ namespace KnowledgeContest
                 }
 
                  
-                image2 = CheckString.StrToImg(PartName + ChildPartName + "选题模式", "按钮样式4");
+                image2 = Class_Function.StrToImg(PartName + ChildPartName + "选题模式", "按钮样式4");
                 panel_button.Visible = true;
 
                 if (bool_yulan)
@@ -198,7 +198,7 @@ namespace KnowledgeContest
                 }
                 if (btnstyle == 4)
                 {
-                    abbq.BackgroundImage = CheckString.StrToImg(this.PartName + this.ChildPartName + str, "按钮样式4");
+                    abbq.BackgroundImage = Class_Function.StrToImg(this.PartName + this.ChildPartName + str, "按钮样式4");
                 }
                 // intshu indexes listint, not list, so removing that entry drops the chosen button
                 // from later cycles. Because intshu is not reset, the next start must set it back

@@ -90,4 +90,13 @@ using System.Windows.Forms;
                 this.uResolution = value;
             }
         }
+
+        public delegate void TimeProc(int id, int msg, int user, int param1, int param2);
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct Timecaps
+        {
+            public int wPeriodMin;
+            public int wPeriodMax;
+        }
     }

@@ -35,4 +35,9 @@ class Ini
         int i = GetPrivateProfileString(Section, Key, "", temp, 255, this.Path);
         return temp.ToString();
     }  
+    //删除节
+    public void EraseSection(string Section)
+    {
+        WritePrivateProfileString(Section, null, null, this.Path);
+    }
 }

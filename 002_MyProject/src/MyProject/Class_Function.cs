@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Windows.Forms;
+using MyWinformControl;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Data.OleDb;

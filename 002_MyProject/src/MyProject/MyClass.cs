@@ -126,6 +126,22 @@ namespace MyProject
             con_close();
             return sreturn;
         }
+
+        /// <summary>
+        /// 执行sql，返回第一行第一列的整数值
+        /// </summary>
+        public bool getnumsql(string SQLstr, out int num)
+        {
+            num = 0;
+            if (!boolConnect())
+            {
+                return false;
+            }
+            SqlCommand My_com = new SqlCommand(SQLstr, My_con);
+            num = Convert.ToInt32(My_com.ExecuteScalar());
+            con_close();
+            return true;
+        }
     }
 
    

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public enum ChartValueType { Auto, Double, Single, Int32, Int64, UInt32, UInt64, String, DateTime, Date, Time, DateTimeOffset }
+    public enum ChartValueType { Auto, String }
 
     public class LabelStyle
     {
@@ -183,7 +183,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     else
                     {
                         var state = g.Save();
-                        g.TranslateTransform(cx, plot.Bottom + 5);
+                        g.TranslateTransform(cx, plot.Bottom + 5 + (float)(sz.Height / 2 * Math.Cos(rad)));
                         g.RotateTransform(ax.LabelStyle.Angle);   // positive: text runs down to the right from the tick
                         g.DrawString(p.AxisLabel, ax.LabelStyle.Font, xBrush, ax.LabelStyle.Angle > 0 ? 0 : -sz.Width, -sz.Height / 2);
                         g.Restore(state);

@@ -26,6 +26,11 @@ namespace Paway.Windows.Forms
             set { normalImage = value; BackgroundImage = value; }
         }
 
+        /// <summary>
+        /// Kept apart from the layout: the text is drawn over the whole button.
+        /// </summary>
+        public new Padding Padding { get; set; }
+
         [DefaultValue(null)]
         public Image MoveImage { get; set; }
 

@@ -1,5 +1,10 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using MyProject;
 using Xunit;
@@ -34,9 +39,50 @@ namespace KnowledgeContest.Tests
             Mc.getsqlcom(sql, values);
         }
 
+        protected static byte[] Png(int width, int height)
+        {
+            using (var bitmap = new Bitmap(width, height))
+            using (var stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
+
+        protected static byte[] Wav()
+        {
+            var stream = new MemoryStream();
+            var w = new BinaryWriter(stream);
+            w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + 8);
+            w.Write(Encoding.ASCII.GetBytes("WAVEfmt ")); w.Write(16);
+            w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
+            w.Write(Encoding.ASCII.GetBytes("data")); w.Write(8); w.Write(new byte[] { 128, 128, 128, 128, 128, 128, 128, 128 });
+            return stream.ToArray();
+        }
+
+        private readonly System.Collections.Generic.List<string> files = new System.Collections.Generic.List<string>();
+
+        protected string FileIn(string name, byte[] bytes)
+        {
+            string path = Path.Combine(Dir, name);
+            files.Add(path);
+            File.WriteAllBytes(path, bytes);
+            return path;
+        }
+
+        [DllImport("kernel32")]
+        private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
+
+        protected static string ReadIni(string file, string section, string key)
+        {
+            var value = new StringBuilder(255);
+            GetPrivateProfileString(section, key, "", value, 255, Path.Combine(Dir, file));
+            return value.ToString();
+        }
+
         private void Clean()
         {
-            foreach (string f in new[] { Ini, Db, Path.Combine(Dir, "error.ini"), Path.Combine(Dir, "log.txt") })
+            foreach (string f in files.Concat(new[] { Ini, Db, Path.Combine(Dir, "error.ini"), Path.Combine(Dir, "log.txt") }))
             {
                 if (File.Exists(f)) File.Delete(f);
             }

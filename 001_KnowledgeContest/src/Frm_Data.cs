@@ -193,11 +193,11 @@ namespace KnowledgeContest
             // binding. Any state other than the two texts keeps the default background.
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
-                if (dataGridView1["Col_State", i].Value.ToString() == "抢答犯规")
+                if (dataGridView1["Col_state", i].Value.ToString() == "抢答犯规")
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.Red;
                 }
-                else if (dataGridView1["Col_State", i].Value.ToString() == "抢答成功")
+                else if (dataGridView1["Col_state", i].Value.ToString() == "抢答成功")
                 {
                     dataGridView1.Rows[i].DefaultCellStyle.BackColor = Color.Green;
                 }

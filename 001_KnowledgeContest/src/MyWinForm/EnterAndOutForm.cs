@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Windows.Forms;
 using KnowledgeContest;
 using MyProject;
 
@@ -20,10 +21,28 @@ namespace MyWinForm
         /// 画面显示的顺序，最后一个是当前画面
         /// </summary>
         private static List<BaseForm> stack = new List<BaseForm>();
+        private static Action<BaseForm, string> showTips;
         /// <summary>
-        /// 画面改变后显示操作提示
+        /// 画面改变后显示操作提示。题目画面查看数据时用它换到抢答数据画面，再激活那个画面
         /// </summary>
-        public static Action<BaseForm, string> ShowTipsEvent;
+        public static Action<BaseForm, string> ShowTipsEvent
+        {
+            get
+            {
+                return (form, tips) =>
+                {
+                    if (form.Formtype == FormType.显示抢答数据 && !stack.Contains(form))
+                    {
+                        ShowForm(form);
+                    }
+                    else
+                    {
+                        showTips?.Invoke(form, tips);
+                    }
+                };
+            }
+            set { showTips = value; }
+        }
         /// <summary>
         /// 当前的题目画面
         /// </summary>
@@ -38,7 +57,6 @@ namespace MyWinForm
             point = location;
             baseForms.Add(new Frm_Data(FormType.显示抢答数据, false, point));
             baseForms.Add(new Frm_Rank(FormType.显示排名, false, point));
-            baseForms[0].Show();
             ShowForm(new Frm_Home(FormType.BaseForm, false, point));
         }
 
@@ -144,22 +162,28 @@ namespace MyWinForm
             {
                 baseForms.Add(form);
             }
-            foreach (BaseForm s in stack)
-            {
-                s.TopMost = false;
-            }
             stack.Remove(form);
             stack.Add(form);
             Activate(form);
         }
 
+        /// <summary>
+        /// 显示画面，再收起下面的画面（每次只显示一个比赛画面）
+        /// </summary>
         private static void Activate(BaseForm form)
         {
             form.TopMost = true;
             form.Show();
-            form.BringToFront();
             form.Activate();
-            ShowTipsEvent?.Invoke(form, form.OperationTips);
+            foreach (BaseForm s in stack)
+            {
+                if (s != form)
+                {
+                    s.TopMost = false;
+                    s.Hide();
+                }
+            }
+            showTips?.Invoke(form, form.OperationTips);
         }
 
         /// <summary>
@@ -171,12 +195,9 @@ namespace MyWinForm
             if (current != null && current.Formtype == type && stack.Count > 1)
             {
                 stack.Remove(current);
+                Activate(stack[stack.Count - 1]);
                 current.TopMost = false;
                 current.Hide();
-            }
-            if (stack.Count > 0)
-            {
-                Activate(stack[stack.Count - 1]);
             }
         }
 

@@ -88,6 +88,15 @@ namespace RespondDll
                 });
             }
             bool.TryParse(mymodule.getsqldata("select 是否立即倒计时 from 系统设置 where id=" + id), out bool_respondtime);
+            RespondNum = NextNum();
+        }
+
+        /// <summary>
+        /// 下一次抢答的编号，抢答犯规的记录算在这一次里
+        /// </summary>
+        private static long NextNum()
+        {
+            return Convert.ToInt64("0" + new MyModule().getsqldata("select max(respondid) from 抢答数据")) + 1;
         }
 
         public Respond(Control_Biaoqian timu, Control_Biaoqian ts, int id, bool b, ResponderType type, List<string> ports)
@@ -112,7 +121,10 @@ namespace RespondDll
         /// </summary>
         public string StartRespond(bool reset)
         {
-            RespondNum = Convert.ToInt64("0" + new MyModule().getsqldata("select max(respondid) from 抢答数据")) + 1;
+            if (bool_over)
+            {
+                RespondNum = NextNum();
+            }
             starttime = DateTime.Now;
             bool_startrespond = true;
             bool_over = false;
@@ -196,6 +208,7 @@ namespace RespondDll
             bool_startrespond = false;
             bool_over = false;
             InterInfo = null;
+            RespondNum = NextNum();
             foreach (TeamInfo team in list_dbd)
             {
                 team.respondState = RespondState.正常;

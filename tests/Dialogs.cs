@@ -17,6 +17,8 @@ namespace KnowledgeContest.Tests
     {
         public static List<string> Answer(Action call, string file = null, Color? color = null, Font font = null)
         {
+            // Mono's file dialog opens on the desktop folder and stops with a message box when it is missing
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/Desktop");
             var messages = new List<string>();
             var handled = new HashSet<Form>();
             var timer = new Timer { Interval = 50 };

@@ -77,6 +77,16 @@ namespace KnowledgeContest.Tests
         }
 
         /// <summary>
+        /// From 开始比赛 to the screen after the round's rules (and its sub-round button, when given)
+        /// </summary>
+        protected BaseForm Enter(string round, string sub = null)
+        {
+            Start().Frm_Home_MouseClick(null, null);
+            ((Frm_Guize)Click(Current, round)).Frm_Guize_MouseClick(null, null);
+            return sub == null ? Current : Click(Current, sub);
+        }
+
+        /// <summary>
         /// The screen on top
         /// </summary>
         protected static BaseForm Current

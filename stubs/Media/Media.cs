@@ -1,7 +1,7 @@
 // Stand-ins for the media components that are not available here: mp3 playback (AudioPlay keeps
 // its play state and makes no sound), the video window (FormVideo shows the name of the file it
-// was given) and the Caps Lock key (SetCap does nothing on this system). WAV sounds keep using
-// System.Media.SoundPlayer.
+// was given) and the Caps Lock key (SetCap does nothing on this system). A WAV file given to
+// AudioPlay is played by System.Media.SoundPlayer, which Mono has.
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -46,7 +46,14 @@ namespace DataClass
         public bool IsSingleLoop { get; set; }
 
         public void Open() { PlayState = PlayState.Open; }
-        public void Play() { PlayState = PlayState.Playing; }
+        public void Play()
+        {
+            PlayState = PlayState.Playing;
+            if (model.Path.EndsWith(".wav", System.StringComparison.OrdinalIgnoreCase) && File.Exists(model.Path))
+            {
+                new System.Media.SoundPlayer(model.Path).Play();
+            }
+        }
         public void Pause() { PlayState = PlayState.Pause; }
         public void Stop() { PlayState = PlayState.Stop; }
         public void Dispose() { PlayState = PlayState.Stop; }

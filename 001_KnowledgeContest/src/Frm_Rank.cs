@@ -23,6 +23,7 @@ namespace KnowledgeContest
             grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             grid.ColumnHeadersDefaultCellStyle.Font = Class_Function.ReadIniFont("排名", "表格头字体", "微软雅黑, 14pt, style=Bold");
             grid.DefaultCellStyle.Font = Class_Function.ReadIniFont("排名", "表格字体", "微软雅黑, 10pt, style=Bold");
+            grid.ColumnHeadersHeight = Class_Function.ReadIniInt("排名", "表头高", "35");
             grid.RowTemplate.Height = Class_Function.ReadIniInt("排名", "行高", "35");
             grid.SetBounds(Class_Function.ReadIniInt("排名", "left", "282"), Class_Function.ReadIniInt("排名", "top", "150"),
                 Class_Function.ReadIniInt("排名", "width", "800"), Class_Function.ReadIniInt("排名", "height", "450"));

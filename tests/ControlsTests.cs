@@ -13,21 +13,6 @@ namespace KnowledgeContest.Tests
 {
     public class ControlsTests : Fixture
     {
-        private static void Raise(Control control, string on, EventArgs e)
-        {
-            typeof(Control).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
-                .Invoke(control, new object[] { e });
-        }
-
-        private static void Drag(Control control, int x, int y, int dx, int dy)
-        {
-            Cursor.Position = new Point(100, 100);
-            Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
-            Cursor.Position = new Point(100 + dx, 100 + dy);
-            Raise(control, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x + dx, y + dy, 0));
-            Raise(control, "OnMouseLeave", EventArgs.Empty);
-        }
-
         private static LocSizeImg Look(bool showimg, int x, int height, Color fontcolor, ContentAlignment align)
         {
             return new LocSizeImg

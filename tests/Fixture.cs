@@ -88,6 +88,24 @@ namespace KnowledgeContest.Tests
             }
         }
 
+        protected static void Raise(Control control, string on, EventArgs e)
+        {
+            typeof(Control).GetMethod(on, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+                .Invoke(control, new object[] { e });
+        }
+
+        /// <summary>
+        /// A drag with the left button from (x, y) by (dx, dy), then the mouse leaves
+        /// </summary>
+        protected static void Drag(Control control, int x, int y, int dx, int dy)
+        {
+            Cursor.Position = new Point(100, 100);
+            Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            Cursor.Position = new Point(100 + dx, 100 + dy);
+            Raise(control, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x + dx, y + dy, 0));
+            Raise(control, "OnMouseLeave", EventArgs.Empty);
+        }
+
         public virtual void Dispose()
         {
             Clean();

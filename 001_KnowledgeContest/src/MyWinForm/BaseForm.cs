@@ -226,7 +226,7 @@ namespace MyWinForm
                 return;
             }
             Control first = list[0];
-            int gap = list.Count < 2 ? 0 : horizontal ? list[1].Left - first.Right : list[1].Top - first.Bottom;
+            int gap = list.Count < 2 ? 0 : Math.Max(0, horizontal ? list[1].Left - first.Right : list[1].Top - first.Bottom);
             for (int i = 0; i < list.Count; i++)
             {
                 Point p = horizontal ? new Point(first.Left + i * (first.Width + gap), first.Top)

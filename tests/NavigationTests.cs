@@ -129,5 +129,53 @@ namespace KnowledgeContest.Tests
             Assert.True(Main.Visible);
             Assert.Equal(50.0, Main.EditTeam.dt.Rows[0]["得分"]);
         }
+
+        [Fact]
+        public void StartWithAFileUsesItAndADatabaseThatCannotBeOpenedEndsTheProgram()
+        {
+            string other = FileIn("other.db", File.ReadAllBytes(Db));
+            Sql("delete from 代表队信息");
+            Main = new MainForm(other);
+            Assert.Equal(other, MyModule.DataFile);
+            Assert.Equal(3, Main.EditTeam.dt.Rows.Count);
+            Main.Dispose();
+
+            string bad = FileIn("bad.db", System.Text.Encoding.UTF8.GetBytes("not a database"));
+            var said = Dialogs.Answer(() => Main = new MainForm(bad));
+            Assert.StartsWith("无法打开数据库 " + bad, said.Single());
+            Assert.True((bool)GetPublic("exit"));
+            SetPublic("exit", false);
+        }
+
+        [Fact]
+        public void EscapeGoesBackToTheScreenBefore()
+        {
+            Open();
+            BaseForm title = Enter("抢答题");
+            ((System.Windows.Forms.Button)title.CancelButton).PerformClick();
+            BaseForm rules = Current;
+            Assert.IsType<Frm_Guize>(rules);
+            ((System.Windows.Forms.Button)rules.CancelButton).PerformClick();
+            Assert.IsType<Frm_Choose>(Current);
+        }
+
+        [Fact]
+        public void RotatingHighlightOpensTheHighlightedQuestionWhichThenLeavesTheCycle()
+        {
+            Class_Function.WriteIni("必答题必答题选题模式", "按钮转动", "True");
+            Open();
+            Frm_Choose card = (Frm_Choose)Enter("必答题");
+            Assert.True(card.panel_button.Visible);
+            card.btn_start_Click(null, EventArgs.Empty);
+            Assert.True(card.timer1.Enabled);
+            Invoke(card, "timer1_Tick");
+            Invoke(card, "timer1_Tick");
+            card.btn_stop_Click(null, EventArgs.Empty);
+            Assert.False(card.timer1.Enabled);
+            card.btn_dati_Click(null, EventArgs.Empty);
+            Frm_Title title = Assert.IsType<Frm_Title>(Current);
+            Assert.Equal(1, title.xuhao);
+            Assert.Equal(new[] { 0, 2, 3 }, Field<System.Collections.Generic.List<int>>(card, "listint"));
+        }
     }
 }

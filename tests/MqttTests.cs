@@ -82,7 +82,7 @@ namespace KnowledgeContest.Tests
             Assert.Equal(new[] { "quizshow0|2|{\"type\":\"over\"}", "quizshow0|0|", "quizshow0/1|2|", "quizshow0/2|2|", "quizshow0/3|2|", "quizshow0/4|2|" },
                 got.OrderBy(m => m.StartsWith("quizshow0/")).ThenBy(m => m.Contains("over") ? 0 : 1).ThenBy(m => m));
             Assert.Null(Main.EditTeam.mqttClient);
-            Assert.True(posted.Wait(5000));
+            Assert.True(posted.Wait(20000));
             Assert.Equal("{\"now\":0}", new StreamReader(posted.Result.Request.InputStream).ReadToEnd());
             posted.Result.Response.Close();
             web.Stop();

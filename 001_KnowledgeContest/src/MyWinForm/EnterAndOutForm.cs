@@ -9,7 +9,7 @@ using MyProject;
 namespace MyWinForm
 {
     /// <summary>
-    /// 比赛画面之间的进入与返回：画面按进入的顺序叠放，返回时回到下面的画面
+    /// 比赛画面之间的进入与返回：记下画面进入的顺序，每次显示最后进入的画面，返回时回到前一个画面
     /// </summary>
     public class EnterAndOutForm
     {
@@ -77,7 +77,7 @@ namespace MyWinForm
             else if (current is Frm_Guize)
             {
                 bool child;
-                bool.TryParse(new MyModule().getsqldata("select 子环节 from 环节设置 where 名称='" + partName.Replace("'", "''") + "'"), out child);
+                bool.TryParse(new MyModule().getsqldata("select 子环节 from 环节设置 where 名称=?", partName), out child);
                 if (child)
                 {
                     ShowForm(Find<Frm_Choose>(FormType.ButtonForm, partName, partName) ?? new Frm_Choose(FormType.ButtonForm, false, point, partName, partName));
@@ -123,8 +123,7 @@ namespace MyWinForm
 
         private static DataRow Setting(string partName, string childPartName)
         {
-            return new MyModule().getDataRow("select * from 系统设置 where 环节名称='" + partName.Replace("'", "''")
-                + "' and 名称='" + childPartName.Replace("'", "''") + "' order by id", "系统设置");
+            return new MyModule().getDataRow("select * from 系统设置 where 环节名称=? and 名称=? order by id", "系统设置", partName, childPartName);
         }
 
         private static void ShowTitle(string partName, string childPartName)

@@ -87,7 +87,7 @@ namespace RespondDll
                     respondState = RespondState.正常,
                 });
             }
-            bool.TryParse(mymodule.getsqldata("select 是否立即倒计时 from 系统设置 where id=" + id), out bool_respondtime);
+            bool.TryParse(mymodule.getsqldata("select 是否立即倒计时 from 系统设置 where id=?", id), out bool_respondtime);
             RespondNum = NextNum();
         }
 

@@ -111,42 +111,36 @@ namespace MyProject
         }
 
         /// <summary>
-        /// 执行sql语句
+        /// 执行sql语句，?参数按顺序给出
         /// </summary>
-        public void getsqlcom(string SQLstr)
+        public void getsqlcom(string SQLstr, params object[] values)
         {
             OleDbConnection con = getcon();
-            OleDbCommand myCmd = new OleDbCommand(SQLstr, con);
+            OleDbCommand myCmd = Command(SQLstr, con, values);
             myCmd.ExecuteNonQuery();
             myCmd.Dispose();
             con.Close();
         }
 
-        /// <summary>
-        /// 执行带?参数的sql语句，参数按顺序给出
-        /// </summary>
-        public void getsqlcom(string SQLstr, params object[] values)
+        private static OleDbCommand Command(string SQLstr, OleDbConnection con, object[] values)
         {
-            OleDbConnection con = getcon();
-            OleDbCommand myCmd = new OleDbCommand(SQLstr, con);
+            OleDbCommand cmd = new OleDbCommand(SQLstr, con);
             foreach (object value in values)
             {
-                myCmd.Parameters.AddWithValue("?", value);
+                cmd.Parameters.AddWithValue("?", value);
             }
-            myCmd.ExecuteNonQuery();
-            myCmd.Dispose();
-            con.Close();
+            return cmd;
         }
 
         /// <summary>
         /// 取值填充DataTable
         /// </summary>
-        public DataTable getDataTable(string SQLstr)
+        public DataTable getDataTable(string SQLstr, params object[] values)
         {
             OleDbConnection con = getcon();
             try
             {
-                OleDbDataAdapter Myda = new OleDbDataAdapter(SQLstr, con);
+                OleDbDataAdapter Myda = new OleDbDataAdapter(Command(SQLstr, con, values));
                 DataTable table = new DataTable();
                 Myda.Fill(table);
                 return table;
@@ -160,9 +154,9 @@ namespace MyProject
         /// <summary>
         /// 返回第一行，没有数据时为null
         /// </summary>
-        public DataRow getDataRow(string SQLstr, string tableName)
+        public DataRow getDataRow(string SQLstr, string tableName, params object[] values)
         {
-            DataTable table = getDataTable(SQLstr);
+            DataTable table = getDataTable(SQLstr, values);
             table.TableName = tableName;
             return table.Rows.Count > 0 ? table.Rows[0] : null;
         }
@@ -170,9 +164,9 @@ namespace MyProject
         /// <summary>
         /// 执行sql，返回第一行第一列的值
         /// </summary>
-        public string getsqldata(string SQLstr)
+        public string getsqldata(string SQLstr, params object[] values)
         {
-            DataTable table = getDataTable(SQLstr);
+            DataTable table = getDataTable(SQLstr, values);
             return table.Rows.Count > 0 ? table.Rows[0][0].ToString() : "";
         }
 

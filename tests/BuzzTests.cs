@@ -187,6 +187,8 @@ namespace KnowledgeContest.Tests
             Assert.Equal(System.Drawing.Color.Red, title.listscore[1].lab_answer.BackColor);
             title.btn_chakan_Click(null, EventArgs.Empty);
             Assert.Equal("答案1", title.listscore[0].lab_answer.Text);
+            Assert.False(SWHid.OpenDevice());
+            Assert.False(SWNet.OpenDevice());
         }
     }
 }

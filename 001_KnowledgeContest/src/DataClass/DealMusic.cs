@@ -9,12 +9,11 @@ namespace DataClass.PlayMp3
         /// <summary>
         /// 播放程序目录下的音乐文件
         /// </summary>
-        public static AudioPlay PlayMusic(string fileName)
+        public static void PlayMusic(string fileName)
         {
             AudioPlay audio = new AudioPlay(new AudioModel(Path.Combine(Application.StartupPath, fileName), Guid.NewGuid().ToString()));
             audio.Open();
             audio.Play();
-            return audio;
         }
     }
 }

@@ -102,7 +102,7 @@ namespace KnowledgeContest.Tests
             Class_Function.WriteIni("系统设置", "显示模式", "图表");
             data.Frm_Data_Activated(null, EventArgs.Empty);
             var chart = Field<System.Windows.Forms.DataVisualization.Charting.Chart>(data, "chart1");
-            Assert.Equal(new[] { System.Drawing.Color.Green, System.Drawing.Color.Red }, chart.Series[0].Points.Select(p => p.Color));
+            Assert.Equal(new[] { System.Drawing.Color.Red, System.Drawing.Color.Green }, chart.Series[0].Points.Select(p => p.Color));
         }
 
         [Fact]
@@ -110,6 +110,9 @@ namespace KnowledgeContest.Tests
         {
             Frm_Title title = Buzzing();
             Assert.Equal(new[] { "第一队", "第二队", "第三队" }, title.listscore.Select(s => s.Lb_Name.Text));
+            var fill = new Panel { Dock = DockStyle.Fill };
+            title.Controls.Add(fill);
+            Assert.Equal(title.ClientSize, fill.Size);
             Control_Score third = title.listscore[2];
             third.Lb_Name_Click(null, EventArgs.Empty);
             third.Lb_Name_Click(null, EventArgs.Empty);

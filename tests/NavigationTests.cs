@@ -176,6 +176,15 @@ namespace KnowledgeContest.Tests
             Frm_Title title = Assert.IsType<Frm_Title>(Current);
             Assert.Equal(1, title.xuhao);
             Assert.Equal(new[] { 0, 2, 3 }, Field<System.Collections.Generic.List<int>>(card, "listint"));
+
+            title.bt_back_Click(null, EventArgs.Empty);
+            card.btn_dati_Click(null, EventArgs.Empty);
+            Assert.Same(card, Current);
+            card.btn_start_Click(null, EventArgs.Empty);
+            Invoke(card, "timer1_Tick");
+            card.btn_stop_Click(null, EventArgs.Empty);
+            Assert.Equal(3, Assert.IsType<Frm_Title>(Click(card, Buttons(card)[3].Str_name)).xuhao);
+            Assert.Equal(new[] { 0, 2 }, Field<System.Collections.Generic.List<int>>(card, "listint"));
         }
     }
 }

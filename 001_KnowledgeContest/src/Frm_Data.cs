@@ -21,12 +21,16 @@ namespace KnowledgeContest
         private void 编辑表格ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // One Class_Move is created per form and reused, so attaching and detaching work with
-            // the same handler instances.
+            // the same handler instances. Any copy already attached, by an earlier click or in
+            // preview, is taken off first, so one detach always ends dragging.
             if (move == null)
             {
                 move = new Class_Move(this);
             }
 
+            this.dataGridView1.MouseDown -= move.MyMouseDown;
+            this.dataGridView1.MouseLeave -= move.MyMouseLeave;
+            this.dataGridView1.MouseMove -= move.MyMouseMove;
             this.dataGridView1.MouseDown += move.MyMouseDown;
             this.dataGridView1.MouseLeave += move.MyMouseLeave;
             this.dataGridView1.MouseMove += move.MyMouseMove;
@@ -322,11 +326,11 @@ namespace KnowledgeContest
                     {
                         if (table.Rows[i]["State"].ToString() == "抢答犯规")
                         {
-                            chart1.Series[0].Points[i].Color = Color.Green;
+                            chart1.Series[0].Points[i].Color = Color.Red;
                         }
                         else if (table.Rows[i]["State"].ToString() == "抢答成功")
                         {
-                            chart1.Series[0].Points[i].Color = Color.Red;
+                            chart1.Series[0].Points[i].Color = Color.Green;
                         }
                     }
                 }

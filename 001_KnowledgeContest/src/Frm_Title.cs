@@ -179,12 +179,14 @@ namespace KnowledgeContest
                 respond = new Respond(ct_timu, ct_ts, int.Parse(ID), !bool_yulan, ResponderType.主机抢答器);
                 if (RespondClass.FindComboboxItems("有线抢答器通过端口", PublicVar.Frm_main.EditTeam.list_Device, out List<string> str_items))
                 {
+                    respond.Dispose();
                     respond = new Respond(ct_timu, ct_ts, int.Parse(ID), !bool_yulan, ResponderType.有线抢答器, str_items);
                 }
                 else
                 {
                     if (RespondClass.FindComboboxItems("02型抢答器主机通过端口", PublicVar.Frm_main.EditTeam.list_Device, out string rePortname))
                     {
+                        respond.Dispose();
                         respond = new Respond(ct_timu, ct_ts, int.Parse(ID), !bool_yulan, ResponderType.分体式抢答器, rePortname);
                     }
                 }
@@ -321,6 +323,7 @@ namespace KnowledgeContest
 
                 if (Audio == null || Audio.PlayState != PlayState.Playing)
                 {
+                    Audio?.Dispose();
                     Audio = new AudioPlay(new AudioModel(Application.StartupPath + "\\背景.mp3", Guid.NewGuid().ToString()));
                     Audio.IsSingleLoop = true;
                     Audio.Open();
@@ -660,10 +663,9 @@ namespace KnowledgeContest
             else
             {
                 pic_image.Visible = true;
+                // The stream is left open because the picture keeps reading from it.
                 MemoryStream stream = new MemoryStream((Byte[])dt.Rows[xuhao]["照片"]);
                 pic_image.BackgroundImage = Image.FromStream(stream);
-                stream.Close();
-                stream.Dispose();
             }
             if (MyModule.bool_start && PublicVar.Frm_main != null)
             {
@@ -980,6 +982,7 @@ namespace KnowledgeContest
 
             if (Audio == null || Audio.PlayState != PlayState.Playing)
             {
+                Audio?.Dispose();
                 Audio = new AudioPlay(new AudioModel(Application.StartupPath + "\\背景.mp3", Guid.NewGuid().ToString()));
                 Audio.IsSingleLoop = true;
                 Audio.Open();
@@ -1525,6 +1528,7 @@ namespace KnowledgeContest
                     Controls.Add(control_score);
                     control_score.SendToBack();
                 }
+                ResumeLayout(false);
                 if (bool_yulan) MyModule.toolbar.listscore = listscore;
             }
 

@@ -251,11 +251,12 @@ namespace KnowledgeContest
                 {
                     control.BackgroundImage = Class_Function.StrToImg(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "选题模式", "按钮样式4");
                 }
-                // intshu is a position in listint, not in list. The entry under the current
-                // highlight is dropped from rotation.
+                // Once the rotation has run, the picked tile is dropped from it, and intshu goes
+                // back to -1: no tile stays highlighted until the next start.
                 if (intshu != -1)
                 {
-                    listint.RemoveAt(intshu);
+                    listint.Remove(list.IndexOf(control));
+                    intshu = -1;
                 }
             }
 
@@ -381,14 +382,14 @@ namespace KnowledgeContest
             {
                 this.返回ToolStripMenuItem_Click(button1, new EventArgs());
             }
-            // Any key other than a digit or Enter is swallowed and not added to the typed number.
+            // Only digits are added to the typed number. Any other key but Enter is swallowed.
             if (e.KeyChar < '0' || e.KeyChar > '9')
             {
                 if (e.KeyChar != '\r')
                 {
                     e.Handled = true;
-                    return;
                 }
+                return;
             }
 
             // A leading zero is ignored, so typing 0 then 5 selects tile 5. Tile numbers start at
@@ -455,8 +456,9 @@ namespace KnowledgeContest
             this.timer1.Enabled = true;
             this.btn_start.Enabled = false;
             this.btn_stop.Enabled = true;
-            // A new player is created on each start. The music file is read from the program
-            // folder.
+            // A new player is created on each start, and the one before is released. The music
+            // file is read from the program folder.
+            Audio?.Dispose();
             Audio = new AudioPlay(new AudioModel(Application.StartupPath + @"\背景音乐.mp3", Guid.NewGuid().ToString(), null));
             Audio.Open();
             Audio.Play();

@@ -112,8 +112,9 @@ namespace KnowledgeContest
             timer1.Enabled = true;
             btn_close.Enabled = false;
 
-            // Each draw opens a new player on the background music file; stop, back and close stop
-            // it only while it is playing.
+            // Each draw opens a new player on the background music file and releases the one
+            // before; stop, back and close stop it only while it is playing.
+            Audio?.Dispose();
             Audio = new DataClass.AudioPlay(new DataClass.AudioModel(Application.StartupPath + "\\背景音乐.mp3", Guid.NewGuid().ToString(), null));
             Audio.Open();
             Audio.Play();
@@ -157,18 +158,13 @@ namespace KnowledgeContest
 
                 DataRow[] rr = dt.Select("是否选择 ='False'");
 
-                // When the drawn row was the last one left, the table is not rebuilt and it stays
-                // in the pool.
-                if (rr.Length != 0)
-                {
-                    // Clone copies only the schema; the rows not yet drawn are then imported into
-                    // it.
-                    dt = dt.Clone();
+                // Clone copies only the schema; the rows not yet drawn are then imported into it.
+                // When the drawn row was the last one left, the pool is left empty.
+                dt = dt.Clone();
 
-                    foreach (DataRow r1 in rr)
-                    {
-                        dt.ImportRow(r1);
-                    }
+                foreach (DataRow r1 in rr)
+                {
+                    dt.ImportRow(r1);
                 }
 
                 EnterAndOutForm.EnterForm(Formtype, PartName, ChildPartName);

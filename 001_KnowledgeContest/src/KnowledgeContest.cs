@@ -86,12 +86,13 @@ namespace KnowledgeContest
             // The "over" notice goes first, then an empty message on the same topic, then an empty
             // message on each team's subtopic.
             var mqttresult = new MqttApplicationMessage("quizshow" + intorderid.ToString(), Encoding.UTF8.GetBytes("{\"type\":\"over\"}"), MqttQualityOfServiceLevel.ExactlyOnce, false);
+            var published = new System.Collections.Generic.List<Task>();
 
-            PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult);
+            published.Add(PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult));
 
             mqttresult = new MqttApplicationMessage("quizshow" + intorderid.ToString(), new byte[0], MqttQualityOfServiceLevel.AtMostOnce, false);
 
-            PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult);
+            published.Add(PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult));
             // Team ids come from the team table, giving one subtopic per team, for example
             // "quizshow0/3" for team 3.
             var intl = new MyModule().getListString<int>("select id from 代表队信息", "id");
@@ -100,12 +101,21 @@ namespace KnowledgeContest
             foreach (var l in intl)
             {
                 mqttresult = new MqttApplicationMessage("quizshow" + intorderid.ToString() + "/" + l.ToString(), new byte[0], MqttQualityOfServiceLevel.ExactlyOnce, false);
-                PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult);
+                published.Add(PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult));
             }
 
-            // The client is dropped right after the publishes are started and is not awaited, so
-            // they are not confirmed before the reference is gone.
+            // The reference is dropped at once; the client is disconnected once the publishes are
+            // confirmed, and a publish that failed is written to the log.
+            MqttClient client = PublicVar.Frm_main.EditTeam.mqttClient;
             PublicVar.Frm_main.EditTeam.mqttClient = null;
+            if (client != null)
+            {
+                Task.WhenAll(published).ContinueWith(t =>
+                {
+                    if (t.Exception != null) DataClass.Utils.LogHelper.AppendLog(t.Exception);
+                    client.DisconnectAsync();
+                });
+            }
         }
 
 

@@ -68,6 +68,7 @@ namespace KnowledgeContest
                 {
                     SWHidApi.SWHid_CloseDevice();
                     addLog("获取信号接收器信息失败");
+                    return false;
                 }
                 else
                 {
@@ -104,7 +105,7 @@ namespace KnowledgeContest
 
 
             // The result reflects only callback initialisation; the read thread and callback are
-            // started either way.
+            // started either way, and the receiver is closed again when it failed.
             if (init_flag == true)
             {
                 addLog("接收器初始化成功");
@@ -113,6 +114,7 @@ namespace KnowledgeContest
             else
             {
                 addLog("接收器初始化失败！");
+                SWHid_ReleaseCloseDevice();
                 return false;
             }
 

@@ -65,7 +65,7 @@ namespace KnowledgeContest
                 return false;
             }
             System.Threading.Thread.Sleep(100);
-            SWHidApi.SWHid_StartRead();
+            SWNetApi.SWNet_StartRead();
             System.Threading.Thread.Sleep(100);
 
             // Drop any callback left from an earlier open before initializing again.
@@ -75,6 +75,7 @@ namespace KnowledgeContest
             if (!bInit)
             {
                 addLog("基站初始化失败");
+                SWNetApi.SWNet_CloseDevice();
                 return false;
             }
             SWNetApi.SWNet_StartRecvThread();

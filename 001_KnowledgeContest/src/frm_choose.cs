@@ -200,15 +200,16 @@ namespace KnowledgeContest
                 {
                     abbq.BackgroundImage = Class_Function.StrToImg(this.PartName + this.ChildPartName + str, "按钮样式4");
                 }
-                // intshu indexes listint, not list, so removing that entry drops the chosen button
-                // from later cycles. Because intshu is not reset, the next start must set it back
-                // to -1.
+                // Once the cycle has run, the chosen button leaves later cycles, whether it was
+                // the highlighted one or clicked directly. intshu then goes back to -1: no button
+                // stays highlighted for 开始答题 until the next start.
                 if (intshu != -1)//移除已经选中的按钮
                 {
                     if (intshu < listint.Count)
                     {
-                        listint.RemoveAt(intshu);
+                        listint.Remove(list.IndexOf(abbq));
                     }
+                    intshu = -1;
                 }
 
                 #endregion
@@ -319,8 +320,7 @@ namespace KnowledgeContest
             {
                 return;
             }
-            // Reset to -1 so the first tick lights listint[0] even when an earlier pick was
-            // removed and intshu now points past the shortened list.
+            // Reset to -1 so the first tick lights listint[0], wherever an earlier cycle stopped.
             intshu = -1;
             timer1.Enabled = true;
             btn_start.Enabled = false;
@@ -331,7 +331,8 @@ namespace KnowledgeContest
             btn_close.Enabled = false;
 
             // Each start builds a new player with a fresh Guid for the background music file in
-            // the startup folder.
+            // the startup folder, and releases the one before.
+            Audio?.Dispose();
             Audio = new AudioPlay(new AudioModel(Application.StartupPath + "\\背景音乐.mp3", Guid.NewGuid().ToString(), null));
             Audio.Open();
             Audio.Play();
@@ -355,8 +356,8 @@ namespace KnowledgeContest
 
         public void btn_dati_Click(object sender, EventArgs e)
         {
-            // -1 means the cycle never ran since the last start, so there is no highlighted button
-            // to open.
+            // -1 means the cycle never ran since the last start, or its button was already chosen,
+            // so there is no highlighted button to open.
             if (intshu == -1 || listint.Count <= 0)
             {
                 return;

@@ -77,6 +77,7 @@ namespace KnowledgeContest
         public static bool SWNet_OpenDevice(string ip, ushort port) { return false; }
         public static bool SWNet_GetDeviceSystemInfo(byte[] buf) { return false; }
         public static void SWNet_CloseDevice() { }
+        public static void SWNet_StartRead() { }
         public static void SWNet_DelDevCacheCount() { }
         public static bool SWNet_InitCallBack() { return false; }
         public static void SWNet_StartRecvThread() { }

@@ -47,7 +47,7 @@ namespace KnowledgeContest.Tests
             Assert.False(SetPhoto(panel, "3", "背景图片"));
             Assert.Null(ReadPhoto("3", "背景图片"));
 
-            Assert.NotEqual("", ReadIni("error.ini", "系统错误", "题目"));
+            Assert.NotEqual("", ReadIni("error.ini", "系统错误", "答题卡按钮"));
             Assert.Contains(" 时间：", ReadIni("error.ini", "系统错误", "背景图片答题卡按钮"));
         }
 

@@ -422,7 +422,7 @@ namespace MyProject
                 }
                 FontConverter myFontConverter = new FontConverter();
                 // A value that can't be parsed gives bold 12pt 微软雅黑.
-                Font Tempfont = (Font)myFontConverter.ConvertFromString(str_readini);
+                Font Tempfont = (Font)myFontConverter.ConvertFromInvariantString(str_readini);
                 return Tempfont;
             }
             catch (Exception)
@@ -453,7 +453,7 @@ namespace MyProject
                     }
                 }
                 FontConverter myFontConverter = new FontConverter();
-                Font Tempfont = (Font)myFontConverter.ConvertFromString(str_readini);
+                Font Tempfont = (Font)myFontConverter.ConvertFromInvariantString(str_readini);
                 return Tempfont;
             }
             catch (Exception)
@@ -579,16 +579,22 @@ namespace MyProject
                     OleDbCommand cmd = new OleDbCommand(str, objConn);
                     FileStream fs = new FileStream(open_file_dialog.FileName, FileMode.Open);
                     BinaryReader br = new BinaryReader(fs);
-                    Byte[] bytes = br.ReadBytes((int)fs.Length);
-                    cmd.Parameters.AddWithValue("?", bytes);
-                    // A non-numeric str_id throws here, before the update runs, and the catch
-                    // shows the message.
-                    cmd.Parameters.AddWithValue("?", int.Parse(str_id));
-                    cmd.ExecuteNonQuery();
-                    br.Close();
-                    fs.Close();
-                    fs.Dispose();
-                    MyModule.con_close();
+                    try
+                    {
+                        Byte[] bytes = br.ReadBytes((int)fs.Length);
+                        cmd.Parameters.AddWithValue("?", bytes);
+                        // A non-numeric str_id throws here, before the update runs; the file and
+                        // the connection are closed all the same, and the catch shows the message.
+                        cmd.Parameters.AddWithValue("?", int.Parse(str_id));
+                        cmd.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        br.Close();
+                        fs.Close();
+                        fs.Dispose();
+                        MyModule.con_close();
+                    }
                     // The control is reloaded from the database, so it shows what was stored
                     // rather than the file on disk.
                     SetPhoto(control, str_id, str_tabel);
@@ -635,14 +641,20 @@ namespace MyProject
                     OleDbCommand cmd = new OleDbCommand(str, objConn);
                     FileStream fs = new FileStream(open_file_dialog.FileName, FileMode.Open);
                     BinaryReader br = new BinaryReader(fs);
-                    Byte[] bytes = br.ReadBytes((int)fs.Length);
-                    cmd.Parameters.AddWithValue("?", bytes);
-                    cmd.Parameters.AddWithValue("?", int.Parse(str_id));
-                    cmd.ExecuteNonQuery();
-                    br.Close();
-                    fs.Close();
-                    fs.Dispose();
-                    MyModule.con_close();
+                    try
+                    {
+                        Byte[] bytes = br.ReadBytes((int)fs.Length);
+                        cmd.Parameters.AddWithValue("?", bytes);
+                        cmd.Parameters.AddWithValue("?", int.Parse(str_id));
+                        cmd.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        br.Close();
+                        fs.Close();
+                        fs.Dispose();
+                        MyModule.con_close();
+                    }
                     SetPhoto(control, str_id, str_tabel);
 
                     return true;
@@ -724,10 +736,9 @@ namespace MyProject
                 for (int i = 0; i < returnBytes.Length; i++)
                     returnBytes[i] = Convert.ToByte(hexString.Substring(i * 2, 2), 16);
 
+                // The stream is left open because the returned image keeps reading from it.
                 MemoryStream stream = new MemoryStream(returnBytes);
                 Image result = System.Drawing.Image.FromStream(stream);
-                stream.Close();
-                stream.Dispose();
                 return result;
             }
             catch (Exception)
@@ -772,17 +783,23 @@ namespace MyProject
                         OleDbCommand cmd = new OleDbCommand(str, objConn);
                         FileStream fs = new FileStream(open_file_dialog.FileName, FileMode.Open);
                         BinaryReader br = new BinaryReader(fs);
-                        Byte[] bytes = br.ReadBytes((int)fs.Length);
-                        // The chosen file is played as a preview before it is saved. Play returns
-                        // at once, so playback does not hold up the update.
-                        PlayMusic(new MemoryStream(bytes));
-                        cmd.Parameters.AddWithValue("?", bytes);
-                        cmd.Parameters.AddWithValue("?", int.Parse(str_id));
-                        cmd.ExecuteNonQuery();
-                        br.Close();
-                        fs.Close();
-                        fs.Dispose();
-                        MyModule.con_close();
+                        try
+                        {
+                            Byte[] bytes = br.ReadBytes((int)fs.Length);
+                            // The chosen file is played as a preview before it is saved. Play
+                            // returns at once, so playback does not hold up the update.
+                            PlayMusic(new MemoryStream(bytes));
+                            cmd.Parameters.AddWithValue("?", bytes);
+                            cmd.Parameters.AddWithValue("?", int.Parse(str_id));
+                            cmd.ExecuteNonQuery();
+                        }
+                        finally
+                        {
+                            br.Close();
+                            fs.Close();
+                            fs.Dispose();
+                            MyModule.con_close();
+                        }
                         return true;
                     }
                 return false;
@@ -937,7 +954,7 @@ namespace MyProject
             try
             {
                 MyModule mymoudle = new MyModule();
-                System.Data.DataTable dt = mymoudle.getDataTable("select 照片 from " + str_tabel + " where id=" + int.Parse(str_id));
+                System.Data.DataTable dt = mymoudle.getDataTable("select * from " + str_tabel + " where id=" + int.Parse(str_id));
                 if (dt.Rows.Count > 0)
                 {
                     if (dt.Columns.Contains("备注"))
@@ -956,10 +973,9 @@ namespace MyProject
                         return false;
                     }
                     Byte[] bytes = (Byte[])dt.Rows[0]["照片"];
+                    // The stream is left open because the picture keeps reading from it.
                     System.IO.MemoryStream ms = new MemoryStream(bytes);
                     control.BackgroundImage = Image.FromStream(ms);
-                    ms.Close();
-                    ms.Dispose();
                     return true;
                 }
                 else
@@ -1011,10 +1027,9 @@ namespace MyProject
                         return null;
                     }
                     Byte[] bytes = (Byte[])dt.Rows[0]["照片"];
+                    // The stream is left open because the returned image keeps reading from it.
                     System.IO.MemoryStream ms = new MemoryStream(bytes);
                     Image returnimage = Image.FromStream(ms);
-                    ms.Close();
-                    ms.Dispose();
                     return returnimage;
                 }
                 else
@@ -1198,10 +1213,9 @@ namespace MyProject
                         if (dt1.Rows[i]["照片"] != DBNull.Value)
                         {
                             Byte[] bytes = (Byte[])dt1.Rows[i]["照片"];
+                            // The stream is left open because the cached image keeps reading from it.
                             System.IO.MemoryStream ms = new MemoryStream(bytes);
                             Image returnimage = Image.FromStream(ms);
-                            ms.Close();
-                            ms.Dispose();
                             if (i == 0)
                             {
                                 MyModule.Img_img = returnimage;
@@ -1508,9 +1522,9 @@ namespace MyProject
                     if (dt != null && dt.Rows.Count > 0 && dt.Rows[0]["照片"] != DBNull.Value)
                     {
                         Byte[] bytes = (Byte[])dt.Rows[0]["照片"];
+                        // The stream is left open because the image keeps reading from it.
                         System.IO.MemoryStream ms = new MemoryStream(bytes);
                         img = Image.FromStream(ms);
-                        ms.Close();                        
                     }
                     else
                     {

@@ -73,9 +73,15 @@ namespace MyProject
         {
             getcon();
             SqlCommand myCmd = new SqlCommand(SQLstr, My_con);
-            myCmd.ExecuteNonQuery();
-            myCmd.Dispose();
-            My_con.Close();
+            try
+            {
+                myCmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                myCmd.Dispose();
+                My_con.Close();
+            }
         }
 
         /// <summary>
@@ -86,8 +92,14 @@ namespace MyProject
             getcon();
             SqlDataAdapter Myda = new SqlDataAdapter(SQLstr, My_con);
             DataSet MyDS = new DataSet();
-            Myda.Fill(MyDS, tableName);
-            con_close();
+            try
+            {
+                Myda.Fill(MyDS, tableName);
+            }
+            finally
+            {
+                con_close();
+            }
             return MyDS;
         }
 
@@ -99,8 +111,14 @@ namespace MyProject
             getcon();
             SqlDataAdapter Myda = new SqlDataAdapter(SQLstr, My_con);
             DataSet MyDS = new DataSet();
-            Myda.Fill(MyDS);
-            con_close();
+            try
+            {
+                Myda.Fill(MyDS);
+            }
+            finally
+            {
+                con_close();
+            }
             // Only the first result set is returned.
             return MyDS.Tables[0];
         }
@@ -115,15 +133,23 @@ namespace MyProject
             string sreturn="";
             SqlCommand My_com = My_con.CreateCommand();
             My_com.CommandText = SQLstr;
-            SqlDataReader my_reader = My_com.ExecuteReader();
-            // Only the first column of the first row is read; no rows gives an empty string, and
-            // so does a database NULL.
-            if (my_reader.HasRows)
+            try
             {
-                my_reader.Read();
-                sreturn = my_reader[0].ToString();
+                using (SqlDataReader my_reader = My_com.ExecuteReader())
+                {
+                    // Only the first column of the first row is read; no rows gives an empty
+                    // string, and so does a database NULL.
+                    if (my_reader.HasRows)
+                    {
+                        my_reader.Read();
+                        sreturn = my_reader[0].ToString();
+                    }
+                }
             }
-            con_close();
+            finally
+            {
+                con_close();
+            }
             return sreturn;
         }
 
@@ -138,8 +164,14 @@ namespace MyProject
                 return false;
             }
             SqlCommand My_com = new SqlCommand(SQLstr, My_con);
-            num = Convert.ToInt32(My_com.ExecuteScalar());
-            con_close();
+            try
+            {
+                num = Convert.ToInt32(My_com.ExecuteScalar());
+            }
+            finally
+            {
+                con_close();
+            }
             return true;
         }
     }

@@ -88,9 +88,9 @@ namespace KnowledgeContest.Tests
 
             Assert.Equal("0AFF", byteToHexStr(new byte[] { 10, 255 }));
             Assert.Equal("", byteToHexStr(null));
-            Assert.Equal(new byte[] { 10, 255 }, strToToHexByte("0A ff"));
-            Assert.Equal(png, strToToHexByte(byteToHexStr(png)));
-            Assert.Throws<FormatException>(() => strToToHexByte("ABC"));
+            Assert.Equal(new byte[] { 10, 255 }, strToHexByte("0A ff"));
+            Assert.Equal(png, strToHexByte(byteToHexStr(png)));
+            Assert.Throws<FormatException>(() => strToHexByte("ABC"));
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
     public class MyTimer
     {
-        // Fields
         private int uDelay;
         private int uResolution;
         private TimeProc tmrCallBack;
@@ -12,17 +11,14 @@ using System.Windows.Forms;
         private EventHandler Tick;
         private Control parent;
 
-        // Methods
         public MyTimer(int Delay)
         {
-            this.parent = null;
             this.Delay = Delay;
             this.Resolution = 0;
         }
 
         public MyTimer(Control parent, int Delay)
         {
-            this.parent = null;
             this.Delay = Delay;
             this.parent = parent;
             this.Resolution = 0;
@@ -46,7 +42,6 @@ using System.Windows.Forms;
         private static extern int timeKillEvent(int uTimerID);
         [DllImport("winmm.dll")]
         private static extern int timeSetEvent(int uDelay, int uResolution, TimeProc lpTimeProc, int dwUser, int fuEvent);
-        // Properties
         public int Delay
         {
             get

@@ -25,16 +25,9 @@ class Ini
 	public string ReadValue(string Section,string Key)
 	{   
 		StringBuilder temp = new StringBuilder(255);   
-		int i = GetPrivateProfileString(Section, Key, "", temp, 255, this.Path);   
+		GetPrivateProfileString(Section, Key, "", temp, 255, this.Path);   
 		return temp.ToString();   
 	}
-    //读取INI文件  
-    public string Readue(string Section, string Key)
-    {
-        StringBuilder temp = new StringBuilder(255);
-        int i = GetPrivateProfileString(Section, Key, "", temp, 255, this.Path);
-        return temp.ToString();
-    }  
     //删除节
     public void EraseSection(string Section)
     {

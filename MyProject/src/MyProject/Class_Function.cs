@@ -76,10 +76,10 @@ namespace MyProject
         /// <summary>
         ///设置指定_Label的字体
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
         /// <param name="control"></param>
-        public static void SetFont(string str1, string str2,Control control)
+        public static void SetFont(string section, string key,Control control)
         {
             FontDialog f = new FontDialog();
             if (f.ShowDialog() != DialogResult.Cancel)
@@ -88,7 +88,7 @@ namespace MyProject
                 // when the dialog is confirmed. Cancel leaves both untouched.
                 control.Font = f.Font;
                 FontConverter myFontConverter = new FontConverter();
-                WriteIni(str1, str2, myFontConverter.ConvertToInvariantString(f.Font));
+                WriteIni(section, key, myFontConverter.ConvertToInvariantString(f.Font));
                 f.Dispose();
             }         
         }
@@ -97,7 +97,7 @@ namespace MyProject
         /// 设置datagridview字体
         /// </summary>
         /// <param name="control"></param>
-        public static bool SetFont(string str1, string str2, DataGridViewCellStyle control)
+        public static bool SetFont(string section, string key, DataGridViewCellStyle control)
         {
             try
             {
@@ -107,7 +107,7 @@ namespace MyProject
                 {
                     control.Font = f.Font;
                     FontConverter myFontConverter = new FontConverter();
-                    readIni.Writue(str1, str2, myFontConverter.ConvertToInvariantString(f.Font));
+                    readIni.Writue(section, key, myFontConverter.ConvertToInvariantString(f.Font));
                     f.Dispose();
                     return true;
                 }
@@ -116,9 +116,9 @@ namespace MyProject
                     return false;
                 }
             }
-            catch (Exception ff)
+            catch (Exception ex)
             {
-                MessageBox.Show(ff.Message);
+                MessageBox.Show(ex.Message);
                 return false;
             }
         }
@@ -126,10 +126,10 @@ namespace MyProject
         /// <summary>
         ///设置指定_Label的字体颜色
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
         /// <param name="control"></param>
-        public static bool SetColor(string str1, string str2, Control control)
+        public static bool SetColor(string section, string key, Control control)
         {
             ColorDialog dlg = new ColorDialog();
             if (dlg.ShowDialog() == DialogResult.OK)
@@ -139,7 +139,7 @@ namespace MyProject
                     // Cancel leaves the control and the INI untouched and returns false.
                     control.ForeColor = dlg.Color;
                     ColorConverter myColorConverter = new ColorConverter();
-                    WriteIni(str1, str2, myColorConverter.ConvertToInvariantString(dlg.Color));
+                    WriteIni(section, key, myColorConverter.ConvertToInvariantString(dlg.Color));
                 }
                 catch (Exception) { return false; }
                 return true;
@@ -155,7 +155,7 @@ namespace MyProject
         /// </summary>
         /// <param name="control"></param>
         /// <param name="flag">1设置背景，2设置前景</param>
-        public static bool SetColor(string str1, string str2, DataGridViewCellStyle control,string flag)
+        public static bool SetColor(string section, string key, DataGridViewCellStyle control,string flag)
         {
             Ini readIni = new Ini(Application.StartupPath + "/config.ini");
             ColorDialog dlg = new ColorDialog();
@@ -174,7 +174,7 @@ namespace MyProject
                         control.ForeColor = dlg.Color;
                     }
                     ColorConverter myColorConverter = new ColorConverter();
-                    WriteIni(str1, str2, myColorConverter.ConvertToInvariantString(dlg.Color));
+                    WriteIni(section, key, myColorConverter.ConvertToInvariantString(dlg.Color));
                 }
                 catch (Exception) 
                 {
@@ -190,26 +190,26 @@ namespace MyProject
         /// <summary>
         /// 写入文本
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
-        /// <param name="str3"></param>
-        public static void WriteIni(string str1, string str2, string str3)
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="value"></param>
+        public static void WriteIni(string section, string key, string value)
         {
             Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-            readIni.Writue(str1, str2, str3);
+            readIni.Writue(section, key, value);
         }
         /// <summary>
         /// 读取字符串，默认环节
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
         /// <returns></returns>
-        public static string ReadIniStr(string str1, string str2)
+        public static string ReadIniStr(string section, string key)
         {
             try
             {
                 Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-                string str_readini = readIni.ReadValue(str1, str2);
+                string str_readini = readIni.ReadValue(section, key);
                 // A missing or empty value, or any read failure, gives "".
                 if (string.IsNullOrEmpty(str_readini))
                 {
@@ -224,22 +224,23 @@ namespace MyProject
         }
 
         /// <summary>
-        /// 读取字符串，指定默认之为str3
+        /// 读取字符串，指定默认之为defaultstr
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
-        /// <param name="str3"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="defaultstr"></param>
         /// <returns></returns>
-        public static string ReadIniStr(string str1, string str2, string str3)
+        public static string ReadIniStr(string section, string key, string defaultstr)
         {
             try
             {
                 Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-                string str_readini = readIni.ReadValue(str1, str2);
+                string str_readini = readIni.ReadValue(section, key);
                 if (string.IsNullOrEmpty(str_readini))
                 {
-                    // str3 covers only an empty value. A failed read returns "", not str3.
-                    str_readini = str3;
+                    // defaultstr covers only an empty value. A failed read returns "", not
+                    // defaultstr.
+                    str_readini = defaultstr;
                 }
                 return str_readini;
             }
@@ -252,21 +253,21 @@ namespace MyProject
         /// <summary>
         /// 读取int,尺寸等等，默认“环节”
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
-        /// <param name="defaltstr"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="defaultstr"></param>
         /// <returns></returns>
-        public static int ReadIniInt(string str1, string str2, string defaltstr)
+        public static int ReadIniInt(string section, string key, string defaultstr)
         {
             try
             {
                 Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-                string str_readini = readIni.ReadValue(str1, str2);
+                string str_readini = readIni.ReadValue(section, key);
                 if (string.IsNullOrEmpty(str_readini))
                 {
-                    str_readini = defaltstr;
+                    str_readini = defaultstr;
                 }
-                // defaltstr is parsed like a stored value. Any parse failure, such as "abc",
+                // defaultstr is parsed like a stored value. Any parse failure, such as "abc",
                 // returns 0 rather than the default.
                 return int.Parse(str_readini);
             }
@@ -277,54 +278,54 @@ namespace MyProject
         }
 
         /// <summary>
-        /// 读取int,尺寸等等，会先读str1，不存在读str3，最后才设成参数默认值
+        /// 读取int,尺寸等等，会先读section，不存在读fallbacksection，最后才设成参数默认值
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
-        /// <param name="str3"></param>
-        /// <param name="defaltint"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="fallbacksection"></param>
+        /// <param name="defaultint"></param>
         /// <returns></returns>
-        public static int ReadIniInt(string str1, string str2, string str3, int defaltint)
+        public static int ReadIniInt(string section, string key, string fallbacksection, int defaultint)
         {
             try
             {
                 Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-                // Lookup order is the str1 section, then the str3 section under the same key, then
-                // defaltint. A value that is present but not an integer also yields defaltint; it
-                // does not fall through to str3.
-                string str_readini = readIni.ReadValue(str1, str2);
+                // Lookup order is section, then fallbacksection under the same key, then defaultint.
+                // A value that is present but not an integer also yields defaultint; it does not
+                // fall through to fallbacksection.
+                string str_readini = readIni.ReadValue(section, key);
                 if (string.IsNullOrEmpty(str_readini))
                 {
-                    str_readini = readIni.ReadValue(str3, str2);
+                    str_readini = readIni.ReadValue(fallbacksection, key);
                     if (string.IsNullOrEmpty(str_readini))
                     {
-                        return defaltint;
+                        return defaultint;
                     }
                 }
                 return int.Parse(str_readini);
             }
             catch (Exception)
             {
-                return defaltint;
+                return defaultint;
             }
         }
 
         /// <summary>
         /// 读取可见性，默认环节
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
-        /// <param name="defaltstr"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="defaultstr"></param>
         /// <returns></returns>
-        public static bool ReadIniBool(string str1, string str2, string defaltstr)
+        public static bool ReadIniBool(string section, string key, string defaultstr)
         {
             try
             {
                 Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-                string str_readini = readIni.ReadValue(str1, str2);
+                string str_readini = readIni.ReadValue(section, key);
                 if (string.IsNullOrEmpty(str_readini))
                 {
-                    str_readini = defaltstr;
+                    str_readini = defaultstr;
                 }
                 // Convert.ToBoolean accepts "True" or "False" in any case. Anything else, or a
                 // failed read, yields true.
@@ -339,25 +340,24 @@ namespace MyProject
         /// <summary>
         /// 读取颜色，默认之为黑，默认环节
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
-        /// <param name="defaltstr"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="defaultstr"></param>
         /// <returns></returns>
-        public static Color ReadIniColor(string str1, string str2, string defaltstr)
+        public static Color ReadIniColor(string section, string key, string defaultstr)
         {
             try
             {
                 Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-                string str_readini = readIni.ReadValue(str1, str2);
+                string str_readini = readIni.ReadValue(section, key);
                 if (string.IsNullOrEmpty(str_readini))
                 {
-                    str_readini = defaltstr;
+                    str_readini = defaultstr;
                 }
                 ColorConverter myColorConverter = new ColorConverter();
                 // This reads the invariant form SetColor writes, such as "Red" or "255, 128, 0". A
                 // failure gives Black.
-                Color Tempcolor = (Color)myColorConverter.ConvertFromInvariantString(str_readini);
-                return Tempcolor;
+                return (Color)myColorConverter.ConvertFromInvariantString(str_readini);
             }
             catch (Exception)
             {
@@ -368,32 +368,31 @@ namespace MyProject
         
         
         /// <summary>
-        /// 读取颜色，会先读str1，不存在读str3，最后才设成参数默认值
+        /// 读取颜色，会先读section，不存在读fallbacksection，最后才设成参数默认值
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
-        /// <param name="str3"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="fallbacksection"></param>
         /// <param name="col"></param>
         /// <returns></returns>
-        public static Color ReadIniColor(string str1, string str2,string str3, Color col)
+        public static Color ReadIniColor(string section, string key,string fallbacksection, Color col)
         {
             try
             {
                 Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-                // As with ReadIniInt, a present but unparsable value in str1 returns col without
-                // trying str3.
-                string str_readini = readIni.ReadValue(str1, str2);
+                // As with ReadIniInt, a present but unparsable value in section returns col without
+                // trying fallbacksection.
+                string str_readini = readIni.ReadValue(section, key);
                 if (string.IsNullOrEmpty(str_readini))
                 {
-                    str_readini = readIni.ReadValue(str3, str2);
+                    str_readini = readIni.ReadValue(fallbacksection, key);
                     if (string.IsNullOrEmpty(str_readini))
                     {
                         return col;
                     }
                 }
                 ColorConverter myColorConverter = new ColorConverter();
-                Color Tempcolor = (Color)myColorConverter.ConvertFromInvariantString(str_readini);
-                return Tempcolor;
+                return (Color)myColorConverter.ConvertFromInvariantString(str_readini);
             }
             catch (Exception)
             {
@@ -406,24 +405,23 @@ namespace MyProject
         /// <summary>
         /// 读取字体，出错时为微软雅黑
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
-        /// <param name="defaltstr"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="defaultstr"></param>
         /// <returns></returns>
-        public static Font ReadIniFont(string str1, string str2, string defaltstr)
+        public static Font ReadIniFont(string section, string key, string defaultstr)
         {
             try
             {
                 Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-                string str_readini = readIni.ReadValue(str1, str2);
+                string str_readini = readIni.ReadValue(section, key);
                 if (string.IsNullOrEmpty(str_readini))
                 {
-                    str_readini = defaltstr;
+                    str_readini = defaultstr;
                 }
                 FontConverter myFontConverter = new FontConverter();
                 // A value that can't be parsed gives bold 12pt 微软雅黑.
-                Font Tempfont = (Font)myFontConverter.ConvertFromInvariantString(str_readini);
-                return Tempfont;
+                return (Font)myFontConverter.ConvertFromInvariantString(str_readini);
             }
             catch (Exception)
             {
@@ -431,30 +429,29 @@ namespace MyProject
             }
         }
         /// <summary>
-        /// 读取字体，会先读str1，不存在读str3，最后才设成参数默认值
+        /// 读取字体，会先读section，不存在读fallbacksection，最后才设成参数默认值
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
-        /// <param name="str3"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="fallbacksection"></param>
         /// <param name="font"></param>
         /// <returns></returns>
-        public static Font ReadIniFont(string str1, string str2, string str3, Font font)
+        public static Font ReadIniFont(string section, string key, string fallbacksection, Font font)
         {
             try
             {
                 Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-                string str_readini = readIni.ReadValue(str1, str2);
+                string str_readini = readIni.ReadValue(section, key);
                 if (string.IsNullOrEmpty(str_readini))
                 {
-                    str_readini = readIni.ReadValue(str3, str2);
+                    str_readini = readIni.ReadValue(fallbacksection, key);
                     if (string.IsNullOrEmpty(str_readini))
                     {
                         return font;
                     }
                 }
                 FontConverter myFontConverter = new FontConverter();
-                Font Tempfont = (Font)myFontConverter.ConvertFromInvariantString(str_readini);
-                return Tempfont;
+                return (Font)myFontConverter.ConvertFromInvariantString(str_readini);
             }
             catch (Exception)
             {
@@ -466,19 +463,19 @@ namespace MyProject
         /// <summary>
         /// 读取对齐方式，默认中中
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
-        /// <param name="defaltstr"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="defaultstr"></param>
         /// <returns></returns>
-        public static ContentAlignment ReadIniTextAlign(string str1, string str2, string defaltstr)
+        public static ContentAlignment ReadIniTextAlign(string section, string key, string defaultstr)
         {
             try
             {
                 Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-                string str_readini = readIni.ReadValue(str1, str2);
+                string str_readini = readIni.ReadValue(section, key);
                 if (string.IsNullOrEmpty(str_readini))
                 {
-                    str_readini = defaltstr;
+                    str_readini = defaultstr;
                 }
                 // Text that matches none of the cases gives MiddleCenter.
                 switch (str_readini)
@@ -501,22 +498,22 @@ namespace MyProject
             }
         }
         /// <summary>
-        /// 读取对齐方式，会先读str1，不存在读str3，最后才设成参数默认值
+        /// 读取对齐方式，会先读section，不存在读fallbacksection，最后才设成参数默认值
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
-        /// <param name="str3"></param>
+        /// <param name="section"></param>
+        /// <param name="key"></param>
+        /// <param name="fallbacksection"></param>
         /// <param name="ca"></param>
         /// <returns></returns>
-        public static ContentAlignment ReadIniTextAlign(string str1, string str2, string str3, ContentAlignment ca)
+        public static ContentAlignment ReadIniTextAlign(string section, string key, string fallbacksection, ContentAlignment ca)
         {
             try
             {
                 Ini readIni = new Ini(Application.StartupPath + "/config.ini");
-                string str_readini = readIni.ReadValue(str1, str2);
+                string str_readini = readIni.ReadValue(section, key);
                 if (string.IsNullOrEmpty(str_readini))
                 {
-                    str_readini = readIni.ReadValue(str3, str2);
+                    str_readini = readIni.ReadValue(fallbacksection, key);
                     if (string.IsNullOrEmpty(str_readini))
                     {
                         return ca;
@@ -547,13 +544,13 @@ namespace MyProject
 
         #region  图片、语音
         /// <summary>
-        /// ＃＃＃＃＃＃更换指定id tabel照片方法(有获取图片路径对话框)
+        /// ＃＃＃＃＃＃更换指定id table照片方法(有获取图片路径对话框)
         /// </summary>
         /// <param name="control"></param>
         /// <param name="str_id"></param>
-        /// <param name="str_tabel"></param>
+        /// <param name="str_table"></param>
         /// <returns></returns>
-        public static bool ChangePhoto(Control control, string str_id,string str_tabel)
+        public static bool ChangePhoto(Control control, string str_id,string str_table)
         {
             try
             {
@@ -566,15 +563,15 @@ namespace MyProject
                     // Size is measured in MiB. A 3,670,016-byte file is 3,670,016 / 1,048,576 =
                     // 3.5, which is over the limit of 3, so it is refused before any database
                     // work.
-                    float lengthdate = fileinfo.Length / (1024f * 1024f);
-                    if (lengthdate > 3)
+                    float filesize = fileinfo.Length / (1024f * 1024f);
+                    if (filesize > 3)
                     {
-                        MessageBox.Show("图片大小不能超过3M,目前图片大小" + lengthdate.ToString() + "M", "提示！");
+                        MessageBox.Show("图片大小不能超过3M,目前图片大小" + filesize.ToString() + "M", "提示！");
                         return false;
                     }
                     // OleDb binds ? placeholders by position, so the photo bytes must be added
                     // before the id.
-                    string str = "update " + str_tabel + " set 照片=? where id=?";
+                    string str = "update " + str_table + " set 照片=? where id=?";
                     OleDbConnection objConn = MyModule.getcon();
                     OleDbCommand cmd = new OleDbCommand(str, objConn);
                     FileStream fs = new FileStream(open_file_dialog.FileName, FileMode.Open);
@@ -597,7 +594,7 @@ namespace MyProject
                     }
                     // The control is reloaded from the database, so it shows what was stored
                     // rather than the file on disk.
-                    SetPhoto(control, str_id, str_tabel);
+                    SetPhoto(control, str_id, str_table);
 
                     return true;
                 }
@@ -611,14 +608,14 @@ namespace MyProject
 
         }
         /// <summary>
-        /// 更换指定id tabel照片方法
+        /// 更换指定id table照片方法
         /// </summary>
         /// <param name="control"></param>
         /// <param name="str_id"></param>
-        /// <param name="str_tabel"></param>
+        /// <param name="str_table"></param>
         /// <param name="path"></param>
         /// <returns></returns>
-        public static bool ChangePhoto(Control control, string str_id, string str_tabel, string path)
+        public static bool ChangePhoto(Control control, string str_id, string str_table, string path)
         {
             try
             {
@@ -630,13 +627,13 @@ namespace MyProject
                 if (open_file_dialog.ShowDialog() == DialogResult.OK)
                 {
                     System.IO.FileInfo fileinfo = new System.IO.FileInfo(open_file_dialog.FileName);
-                    float lengthdate = fileinfo.Length / (1024f * 1024f);
-                    if (lengthdate > 3)
+                    float filesize = fileinfo.Length / (1024f * 1024f);
+                    if (filesize > 3)
                     {
-                        MessageBox.Show("图片大小不能超过3M,目前图片大小" + lengthdate.ToString() + "M", "提示！");
+                        MessageBox.Show("图片大小不能超过3M,目前图片大小" + filesize.ToString() + "M", "提示！");
                         return false;
                     }
-                    string str = "update " + str_tabel + " set 照片=? where id=?";
+                    string str = "update " + str_table + " set 照片=? where id=?";
                     OleDbConnection objConn = MyModule.getcon();
                     OleDbCommand cmd = new OleDbCommand(str, objConn);
                     FileStream fs = new FileStream(open_file_dialog.FileName, FileMode.Open);
@@ -655,7 +652,7 @@ namespace MyProject
                         fs.Dispose();
                         MyModule.con_close();
                     }
-                    SetPhoto(control, str_id, str_tabel);
+                    SetPhoto(control, str_id, str_table);
 
                     return true;
                 }
@@ -692,7 +689,7 @@ namespace MyProject
         /// </summary>
         /// <param name="hexString"></param>
         /// <returns></returns>
-        public static byte[] strToToHexByte(string hexString)
+        public static byte[] strToHexByte(string hexString)
         {
             // Spaces are removed first, so "0A FF" gives {0x0A, 0xFF}. A null string throws here.
             hexString = hexString.Replace(" ", "");
@@ -738,8 +735,7 @@ namespace MyProject
 
                 // The stream is left open because the returned image keeps reading from it.
                 MemoryStream stream = new MemoryStream(returnBytes);
-                Image result = System.Drawing.Image.FromStream(stream);
-                return result;
+                return System.Drawing.Image.FromStream(stream);
             }
             catch (Exception)
             {
@@ -761,12 +757,12 @@ namespace MyProject
         }
 
         /// <summary>
-        /// ＃＃＃＃＃＃更换指定id tabel音频
+        /// ＃＃＃＃＃＃更换指定id table音频
         /// </summary>
         /// <param name="str_id"></param>
-        /// <param name="str_tabel"></param>
+        /// <param name="str_table"></param>
         /// <returns></returns>
-        public static bool ChangeAudio(string str_id, string str_tabel)
+        public static bool ChangeAudio(string str_id, string str_table)
         {
             try
             {
@@ -777,8 +773,7 @@ namespace MyProject
                     open_file_dialog.RestoreDirectory = true;
                     if (open_file_dialog.ShowDialog() == DialogResult.OK)
                     {
-                        new System.IO.FileInfo(open_file_dialog.FileName);
-                        string str = "update " + str_tabel + " set 音频=? where id=?";
+                        string str = "update " + str_table + " set 音频=? where id=?";
                         OleDbConnection objConn = MyModule.getcon();
                         OleDbCommand cmd = new OleDbCommand(str, objConn);
                         FileStream fs = new FileStream(open_file_dialog.FileName, FileMode.Open);
@@ -812,18 +807,18 @@ namespace MyProject
 
         }
         /// <summary>
-        /// 播放指定id tabel音频
+        /// 播放指定id table音频
         /// </summary>
         /// <param name="str_id"></param>
-        /// <param name="str_tabel"></param>
+        /// <param name="str_table"></param>
         /// <returns></returns>
-        public static bool PlayAudio(string str_id , string str_tabel)
+        public static bool PlayAudio(string str_id , string str_table)
         {
             try
             {
                 MyModule m = new MyModule();
                 // A missing row or a null 音频 returns false without playing anything.
-                System.Data.DataTable dt = m.getDataTable("select 音频 from " + str_tabel + " where id=" + int.Parse(str_id));
+                System.Data.DataTable dt = m.getDataTable("select 音频 from " + str_table + " where id=" + int.Parse(str_id));
                 if (dt.Rows.Count > 0)
                 {
                     if (dt.Rows[0]["音频"] == DBNull.Value)
@@ -851,15 +846,15 @@ namespace MyProject
         /// 播放内嵌+wav提示音
         /// </summary>
         /// <param name="str_id"></param>
-        /// <param name="str_tabel"></param>
-        /// <param name="temp"></param>
+        /// <param name="str_table"></param>
+        /// <param name="filename"></param>
         /// <returns></returns>
-        public static bool PlayAudio(string str_id, string str_tabel, string temp)
+        public static bool PlayAudio(string str_id, string str_table, string filename)
         {
             try
             {
                 MyModule m = new MyModule();
-                System.Data.DataTable dt = m.getDataTable("select 音频 from " + str_tabel + " where id=" + int.Parse(str_id));
+                System.Data.DataTable dt = m.getDataTable("select 音频 from " + str_table + " where id=" + int.Parse(str_id));
                 if (dt.Rows.Count > 0)
                 {
                     if (dt.Rows[0]["音频"] == DBNull.Value)
@@ -878,8 +873,8 @@ namespace MyProject
                     // starts only afterwards. sp1.Play then returns without waiting.
                     sp.PlaySync();
 
-                    // The file is temp + ".wav" in the startup folder.
-                    SoundPlayer sp1 = new SoundPlayer(Application.StartupPath + "\\" + temp + ".wav");
+                    // The file is filename + ".wav" in the startup folder.
+                    SoundPlayer sp1 = new SoundPlayer(Application.StartupPath + "\\" + filename + ".wav");
                     sp1.Load();
                     sp1.Play();
                  
@@ -903,12 +898,12 @@ namespace MyProject
         /// <param name="ms"></param>
         public static void PlayMusic(System.IO.MemoryStream ms, string filename)
         {
-            // add runs on a thread-pool thread through BeginInvoke, so the caller is not blocked
-            // by the PlaySync inside it.
-            System.Action<System.IO.MemoryStream, string> action = new Action<System.IO.MemoryStream, string>(add);
+            // PlayMusicSync runs on a thread-pool thread through BeginInvoke, so the caller is not
+            // blocked by the PlaySync inside it.
+            System.Action<System.IO.MemoryStream, string> action = new Action<System.IO.MemoryStream, string>(PlayMusicSync);
             action.BeginInvoke(ms, filename, null, null);
         }
-        public static void add(System.IO.MemoryStream ms, string filename)
+        public static void PlayMusicSync(System.IO.MemoryStream ms, string filename)
         {
             SoundPlayer sp = new SoundPlayer();
             // The stream is rewound because SoundPlayer loads from the current position, and the
@@ -940,21 +935,21 @@ namespace MyProject
 
 
         /// <summary>
-        /// ＃＃＃＃＃＃根据tabel id 设置 控件背景用图片
+        /// ＃＃＃＃＃＃根据table id 设置 控件背景用图片
         /// </summary>
         /// <param name="control"></param>
         /// <param name="str_id"></param>
-        /// <param name="str_tabel"></param>
+        /// <param name="str_table"></param>
         /// <returns></returns>
-        public static bool SetPhoto(Control control, string str_id, string str_tabel)
+        public static bool SetPhoto(Control control, string str_id, string str_table)
         {
             // flag is the key under which a failure is logged in the 系统错误 section of error.ini. It
             // stays "题目" unless the row has 备注 or 名称; when both exist, 名称 wins.
             string flag = "题目";
             try
             {
-                MyModule mymoudle = new MyModule();
-                System.Data.DataTable dt = mymoudle.getDataTable("select * from " + str_tabel + " where id=" + int.Parse(str_id));
+                MyModule mymodule = new MyModule();
+                System.Data.DataTable dt = mymodule.getDataTable("select * from " + str_table + " where id=" + int.Parse(str_id));
                 if (dt.Rows.Count > 0)
                 {
                     if (dt.Columns.Contains("备注"))
@@ -993,25 +988,25 @@ namespace MyProject
             }
         }
         /// <summary>
-        /// ＃＃＃＃＃＃根据tabel id 读取图片
+        /// ＃＃＃＃＃＃根据table id 读取图片
         /// </summary>
         /// <param name="str_id"></param>
-        /// <param name="str_tabel"></param>
+        /// <param name="str_table"></param>
         /// <returns></returns>
-        public static Image ReadPhoto( string str_id, string str_tabel)
+        public static Image ReadPhoto( string str_id, string str_table)
         {
             string flag = "题目";
             try
             {
-                string sql = "select 照片 from " + str_tabel + " where id=" + int.Parse(str_id);
+                string sql = "select 照片 from " + str_table + " where id=" + int.Parse(str_id);
                 // Only for 背景图片 is 备注 also selected, so errors for that table are logged under the
                 // table name followed by the remark.
-                if (str_tabel == "背景图片")
+                if (str_table == "背景图片")
                 {
-                    sql = "select 照片,备注 from " + str_tabel + " where id=" + int.Parse(str_id);//如果是背景图片，要附加备注作为flag来显示
+                    sql = "select 照片,备注 from " + str_table + " where id=" + int.Parse(str_id);//如果是背景图片，要附加备注作为flag来显示
                 }
-                MyModule mymoudle = new MyModule();
-                System.Data.DataTable dt = mymoudle.getDataTable(sql);
+                MyModule mymodule = new MyModule();
+                System.Data.DataTable dt = mymodule.getDataTable(sql);
                 if (dt.Rows.Count > 0)
                 {
                     if (dt.Columns.Contains("备注"))
@@ -1029,8 +1024,7 @@ namespace MyProject
                     Byte[] bytes = (Byte[])dt.Rows[0]["照片"];
                     // The stream is left open because the returned image keeps reading from it.
                     System.IO.MemoryStream ms = new MemoryStream(bytes);
-                    Image returnimage = Image.FromStream(ms);
-                    return returnimage;
+                    return Image.FromStream(ms);
                 }
                 else
                 {
@@ -1041,19 +1035,19 @@ namespace MyProject
             catch (System.Exception ex)
             {
                 Ini readIni = new Ini(Application.StartupPath + "/error.ini");
-                readIni.Writue("系统错误", str_tabel + flag, ex.Message + " 时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                readIni.Writue("系统错误", str_table + flag, ex.Message + " 时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 return null;
             }
         }
         /// <summary>
-        /// 清除指定tabel id的照片存档
+        /// 清除指定table id的照片存档
         /// </summary>
         /// <param name="control"></param>
         /// <param name="str_id"></param>
-        /// <param name="str_tabel"></param>
-        public static void SetNullImage(Control control, string str_id, string str_tabel,bool boolsetimage)
+        /// <param name="str_table"></param>
+        public static void SetNullImage(Control control, string str_id, string str_table,bool boolsetimage)
         {
-            string str = "update " + str_tabel + " set 照片=? where id=?";
+            string str = "update " + str_table + " set 照片=? where id=?";
             OleDbConnection objConn = MyModule.getcon();
             OleDbCommand cmd = new OleDbCommand(str, objConn);
             // DBNull.Value stores NULL, which SetPhoto and ReadPhoto treat as "no photo".
@@ -1079,9 +1073,9 @@ namespace MyProject
         /// <param name="e"></param>
         public static void Bool_Dec(TextBox tb_score, KeyPressEventArgs e)
         {
-            // Only digits (48-57), backspace (8) and '.' get through. Any other key is marked
-            // handled and never reaches the box.
-            if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8 && e.KeyChar != '.')
+            // Only digits, backspace and '.' get through. Any other key is marked handled and
+            // never reaches the box.
+            if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '\b' && e.KeyChar != '.')
             {
                 e.Handled = true;
             }
@@ -1095,17 +1089,17 @@ namespace MyProject
                 else
                 {
                     float f, d;
-                    bool flag = false;
-                    bool flag1 = false;
+                    bool parses = false;
+                    bool parseswithdot = false;
                     // A dot is refused only when the current text parses and the text plus the dot
                     // does not. "3" + "." = "3." parses and is accepted. "3.5" + "." = "3.5."
                     // fails and is refused. The dot is always tested at the end of the text,
                     // whatever the caret position or selection.
-                    flag = float.TryParse(tb_score.Text, out d);
-                    flag1 = float.TryParse((tb_score.Text + e.KeyChar.ToString()), out f);
-                    if (!flag1)
+                    parses = float.TryParse(tb_score.Text, out d);
+                    parseswithdot = float.TryParse((tb_score.Text + e.KeyChar.ToString()), out f);
+                    if (!parseswithdot)
                     {
-                        if (flag)                        
+                        if (parses)                        
                             e.Handled = true;
                         else
                             e.Handled = false;
@@ -1316,10 +1310,10 @@ namespace MyProject
                 imgList.Images.Add( Resources.blank);//2
                 treeView.ImageList = imgList;
                 TreeNode treeNode;
-                TreeNode treeNode2;
+                TreeNode partNode;
                 treeView.SelectedImageIndex = 2;
                 SortedList sortedList = new SortedList();
-                string string1 = "";
+                string partname = "";
                 // Nodes are appended to whatever the tree already holds. A name whose 子环节 value
                 // reads as true becomes a parent keyed by that name. The first row with the name
                 // creates the parent and gives it that row's ID as its Tag. Every row with the
@@ -1329,55 +1323,55 @@ namespace MyProject
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        string1 = dt.Rows[i]["环节名称"].ToString();
+                        partname = dt.Rows[i]["环节名称"].ToString();
                         // Rows with an empty 环节名称 are skipped entirely.
-                        if (!string.IsNullOrEmpty(string1))
+                        if (!string.IsNullOrEmpty(partname))
                         {
                             // Single quotes are doubled so that a name containing one stays inside
                             // the SQL string literal.
-                            string str = new MyModule().getsqldata("select 子环节 from 环节设置 where 名称='" + string1.Replace("'", "''") + "'");
+                            string str = new MyModule().getsqldata("select 子环节 from 环节设置 where 名称='" + partname.Replace("'", "''") + "'");
                             bool boolischild = false;
                             // A missing or unparsable 子环节 value leaves boolischild false, so the
                             // row becomes a leaf.
                             bool.TryParse(str, out boolischild);
                             if (boolischild)
                             {
-                                if (sortedList.IndexOfKey(string1) != -1)
+                                if (sortedList.IndexOfKey(partname) != -1)
                                 {
-                                    treeNode = (TreeNode)sortedList.GetByIndex(sortedList.IndexOfKey(string1));
-                                    TreeNode treeNode3_1 = new TreeNode();
-                                    treeNode3_1.Text = dt.Rows[i]["名称"].ToString();
-                                    treeNode3_1.Tag = dt.Rows[i]["ID"].ToString();
-                                    treeNode3_1.ImageIndex = 1;
-                                    treeNode.Nodes.Add(treeNode3_1);
+                                    treeNode = (TreeNode)sortedList.GetByIndex(sortedList.IndexOfKey(partname));
+                                    TreeNode childNode = new TreeNode();
+                                    childNode.Text = dt.Rows[i]["名称"].ToString();
+                                    childNode.Tag = dt.Rows[i]["ID"].ToString();
+                                    childNode.ImageIndex = 1;
+                                    treeNode.Nodes.Add(childNode);
                                 }
                                 else
                                 {
-                                    treeNode2 = new TreeNode();
-                                    treeNode2.Text = dt.Rows[i]["环节名称"].ToString();
-                                    treeNode2.Tag = (dt.Rows[i]["ID"].ToString());
-                                    sortedList.Add(dt.Rows[i]["环节名称"].ToString(), treeNode2);
-                                    treeNode2.ImageIndex = 0;
-                                    treeView.Nodes.Add(treeNode2);
+                                    partNode = new TreeNode();
+                                    partNode.Text = dt.Rows[i]["环节名称"].ToString();
+                                    partNode.Tag = dt.Rows[i]["ID"].ToString();
+                                    sortedList.Add(dt.Rows[i]["环节名称"].ToString(), partNode);
+                                    partNode.ImageIndex = 0;
+                                    treeView.Nodes.Add(partNode);
 
-                                    TreeNode treeNode3_1 = new TreeNode();
-                                    treeNode3_1.Text = dt.Rows[i]["名称"].ToString();
-                                    treeNode3_1.Tag = dt.Rows[i]["ID"].ToString();
-                                    treeNode3_1.ImageIndex = 1;
-                                    treeNode2.Nodes.Add(treeNode3_1);
+                                    TreeNode childNode = new TreeNode();
+                                    childNode.Text = dt.Rows[i]["名称"].ToString();
+                                    childNode.Tag = dt.Rows[i]["ID"].ToString();
+                                    childNode.ImageIndex = 1;
+                                    partNode.Nodes.Add(childNode);
                                 }
                             }
                             else
                             {
-                                treeNode2 = new TreeNode();
-                                treeNode2.Text = dt.Rows[i]["环节名称"].ToString();
-                                treeNode2.Tag =dt.Rows[i]["ID"].ToString();
+                                partNode = new TreeNode();
+                                partNode.Text = dt.Rows[i]["环节名称"].ToString();
+                                partNode.Tag =dt.Rows[i]["ID"].ToString();
                                 // SortedList.Add throws on a key already present. A second leaf
                                 // row with the same 环节名称 therefore ends in the catch: the rows
                                 // after it are not added and ExpandAll is not reached.
-                                sortedList.Add(dt.Rows[i]["环节名称"].ToString(), treeNode2);
-                                treeNode2.ImageIndex = 1;
-                                treeView.Nodes.Add(treeNode2);
+                                sortedList.Add(dt.Rows[i]["环节名称"].ToString(), partNode);
+                                partNode.ImageIndex = 1;
+                                treeView.Nodes.Add(partNode);
                             }
                         }  
                     }
@@ -1408,10 +1402,10 @@ namespace MyProject
             return GetLocSizeImg(Directory, Directory, imgid, new Size(155,56),new Point(0,0),
                 ContentAlignment.MiddleCenter,new Font("微软雅黑",15,FontStyle.Bold),Color.White,Color.Transparent,true,"");
         }
-        public static LocSizeImg GetLocSizeImg(string Directory, string imgid, Size size, Color forcolor, Color baccolor)
+        public static LocSizeImg GetLocSizeImg(string Directory, string imgid, Size size, Color forecolor, Color backcolor)
         {
             return GetLocSizeImg(Directory, Directory, imgid, size, new Point(0, 0),
-                 ContentAlignment.MiddleCenter, new Font("微软雅黑", 15, FontStyle.Bold), forcolor , baccolor , true, "");
+                 ContentAlignment.MiddleCenter, new Font("微软雅黑", 15, FontStyle.Bold), forecolor , backcolor , true, "");
         }
         public static LocSizeImg GetLocSizeImg(string Directory, string SubDirectory, string imgid)
         {
@@ -1450,7 +1444,7 @@ namespace MyProject
         /// image and background colour are never assigned here.
         /// </summary>
         public static LocSizeImg GetLocSizeImg(string Directory, string SubDirectory, string imgid, Size size,Point location,
-            ContentAlignment ct, Font font, Color forcolor, Color backcolor, bool showimg, string timuid)
+            ContentAlignment ct, Font font, Color forecolor, Color backcolor, bool showimg, string timuid)
         {
             LocSizeImg l = new LocSizeImg();
             l.Directory = Directory;
@@ -1610,7 +1604,7 @@ namespace MyProject
             }
 
             // Font, colour and alignment are read whether or not showimg is set.
-            l.fontcolor = ReadIniColor(Directory, "颜色", SubDirectory, forcolor);
+            l.fontcolor = ReadIniColor(Directory, "颜色", SubDirectory, forecolor);
             l.font = ReadIniFont(Directory, "字体", SubDirectory, font);
             l.align = ReadIniTextAlign(Directory, "对齐方式", SubDirectory, ct);
             return l;

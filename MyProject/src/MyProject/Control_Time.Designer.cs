@@ -154,7 +154,7 @@ namespace MyProject
             this.Padding = new System.Windows.Forms.Padding(5, 12, 5, 12);
             this.Size = new System.Drawing.Size(188, 215);
             this.Tag = "计时器";
-            this.Load += new System.EventHandler(this.Control_Pw_Load);
+            this.Load += new System.EventHandler(this.Control_Time_Load);
             this.panel2.ResumeLayout(false);
             this.contextMenuStrip1.ResumeLayout(false);
             this.panel1.ResumeLayout(false);

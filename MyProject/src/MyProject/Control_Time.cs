@@ -83,9 +83,9 @@ namespace MyProject
                 this.Tag = xuhao.ToString();
                 Class_Function.SetPhoto(panel2, "12", "背景图片");
             }
-            catch (Exception ss)
+            catch (Exception ex)
             {
-                MessageBox.Show(ss.Message, "提示！");
+                MessageBox.Show(ex.Message, "提示！");
             }
         }
 
@@ -159,7 +159,7 @@ namespace MyProject
             }
         }
 
-        private void Control_Pw_Load(object sender, EventArgs e)
+        private void Control_Time_Load(object sender, EventArgs e)
         {
             move = new Class_Move(this.ParentForm);
         }

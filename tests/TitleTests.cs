@@ -214,7 +214,7 @@ namespace KnowledgeContest.Tests
             Get<PictureBox>(title, "pic_image").Location = new Point(9, 9);
             Invoke(title, "恢复默认位置ToolStripMenuItem_Click");
             Invoke(title, "恢复图片位置ToolStripMenuItem_Click");
-            Point point1 = title.point1;
+            Point point1 = title.point_timu;
             Assert.Equal(point1, title.ct_timu.Location);
             Assert.Equal(point1.X.ToString(), Class_Function.ReadIniStr("题目抢答题抢答题", "left"));
             Assert.Equal(Point.Empty, Get<PictureBox>(title, "pic_image").Location);

@@ -25,7 +25,7 @@ namespace KnowledgeContest
             this.题目字最多的题目ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.分数标签水平居中ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.分数标签垂直居中ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.分数标签水平对齐ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.分数标签垂直对齐ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.刷新界面ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -92,7 +92,7 @@ namespace KnowledgeContest
             this.题目字最多的题目ToolStripMenuItem,
             this.toolStripSeparator3,
             this.分数标签水平居中ToolStripMenuItem,
-            this.toolStripMenuItem1,
+            this.分数标签垂直居中ToolStripMenuItem,
             this.分数标签水平对齐ToolStripMenuItem,
             this.分数标签垂直对齐ToolStripMenuItem,
             this.刷新界面ToolStripMenuItem,
@@ -157,14 +157,14 @@ namespace KnowledgeContest
             this.分数标签水平居中ToolStripMenuItem.Visible = false;
             this.分数标签水平居中ToolStripMenuItem.Click += new System.EventHandler(this.分数标签水平居中ToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem1
+            // 分数标签垂直居中ToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Image = global::KnowledgeContest.Properties.Resources.垂直居中;
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(172, 22);
-            this.toolStripMenuItem1.Text = "分数标签垂直居中";
-            this.toolStripMenuItem1.Visible = false;
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.分数标签垂直居中ToolStripMenuItem.Image = global::KnowledgeContest.Properties.Resources.垂直居中;
+            this.分数标签垂直居中ToolStripMenuItem.Name = "分数标签垂直居中ToolStripMenuItem";
+            this.分数标签垂直居中ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
+            this.分数标签垂直居中ToolStripMenuItem.Text = "分数标签垂直居中";
+            this.分数标签垂直居中ToolStripMenuItem.Visible = false;
+            this.分数标签垂直居中ToolStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
             // 
             // 分数标签水平对齐ToolStripMenuItem
             // 
@@ -802,7 +802,7 @@ namespace KnowledgeContest
         private System.Windows.Forms.ToolStripMenuItem 恢复图片位置ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 题目跳转ToolStripMenuItem;
         private System.Windows.Forms.ToolStripComboBox cmb_timuxuhao;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem 分数标签垂直居中ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 分数标签水平居中ToolStripMenuItem;
         public MyWinformControl.Control_Biaoqian ct_tihao;
         public MyWinformControl.Control_Biaoqian ct_timu;

@@ -113,7 +113,7 @@ namespace KnowledgeContest
         bool bool_choose;
         bool bool_chou;
         public bool bool_datiqi;
-        public string str1, str2;
+        public string str_defaultpart, str_defaultchild;
         public string ID;
         string TeamPressStr;
         public Respond respond;
@@ -149,21 +149,21 @@ namespace KnowledgeContest
                     int_timestyle = (TimingMode)int.Parse(dr["计时模式"].ToString());
                 }
             }
-            // str1 and str2 form the second key passed with each layout lookup. With several rows
-            // for this part, the first row's names are used. With exactly one row, the first
-            // top-level part in 环节设置 supplies both.
+            // str_defaultpart and str_defaultchild form the second key passed with each layout
+            // lookup. With several rows for this part, the first row's names are used. With
+            // exactly one row, the first top-level part in 环节设置 supplies both.
             DataTable dt_name = MyMc.getDataTable("select 名称,环节名称 from 系统设置 where 环节名称='" + dr["环节名称"].ToString().Replace("'", "''") + "' order by id");
             if (dt_name.Rows.Count > 1)
             {
-                str1 = dt_name.Rows[0]["环节名称"].ToString();
-                str2 = dt_name.Rows[0]["名称"].ToString();
+                str_defaultpart = dt_name.Rows[0]["环节名称"].ToString();
+                str_defaultchild = dt_name.Rows[0]["名称"].ToString();
             }
             else if (dt_name.Rows.Count == 1)
             {
                 dt_name = MyMc.getDataTable("select 名称 from 环节设置 where 子环节=false order by 序号");
                 if (dt_name?.Rows.Count > 0)
                 {
-                    str1 = str2 = dt_name.Rows[0]["名称"].ToString();
+                    str_defaultpart = str_defaultchild = dt_name.Rows[0]["名称"].ToString();
                 }
             }
             if (bool_respond || bool_tishi)
@@ -348,8 +348,7 @@ namespace KnowledgeContest
             MyMc.getsqlcom(str_sql);
             if (Class_Function.ReadIniBool("系统设置", "播放音乐", "False"))
             {
-                string plusoradd1 = plusoradd == "+" ? "加分" : "减分";
-                AudioPlay audiotea = new AudioPlay(new AudioModel(Application.StartupPath + "\\" + plusoradd1 + ".wav", Guid.NewGuid().ToString()));
+                AudioPlay audiotea = new AudioPlay(new AudioModel(Application.StartupPath + "\\" + (plusoradd == "+" ? "加分" : "减分") + ".wav", Guid.NewGuid().ToString()));
                 audiotea.Open();
                 audiotea.Play();
             }
@@ -378,18 +377,18 @@ namespace KnowledgeContest
                     ct.ChildPartName = ChildPartName;
                 }
             }
-            ct_timu.Myformat = Class_Function.GetLocSizeImg("题目" + PartName + ChildPartName, "题目" + str1 + str2, "6", ct_timu);
-            ct_daan.Myformat = Class_Function.GetLocSizeImg("答案" + PartName + ChildPartName, "答案" + str1 + str2, "7", ct_daan);
-            ct_tihao.Myformat = Class_Function.GetLocSizeImg("题号" + PartName + ChildPartName, "题号" + str1 + str2, "8", ct_tihao);
-            ct_time.Myformat = Class_Function.GetLocSizeImg("时间" + PartName + ChildPartName, "时间" + str1 + str2, "9", ct_time);
-            ct_ts.Myformat = Class_Function.GetLocSizeImg("提示" + PartName + ChildPartName, "提示" + str1 + str2, "11", ct_ts);
+            ct_timu.Myformat = Class_Function.GetLocSizeImg("题目" + PartName + ChildPartName, "题目" + str_defaultpart + str_defaultchild, "6", ct_timu);
+            ct_daan.Myformat = Class_Function.GetLocSizeImg("答案" + PartName + ChildPartName, "答案" + str_defaultpart + str_defaultchild, "7", ct_daan);
+            ct_tihao.Myformat = Class_Function.GetLocSizeImg("题号" + PartName + ChildPartName, "题号" + str_defaultpart + str_defaultchild, "8", ct_tihao);
+            ct_time.Myformat = Class_Function.GetLocSizeImg("时间" + PartName + ChildPartName, "时间" + str_defaultpart + str_defaultchild, "9", ct_time);
+            ct_ts.Myformat = Class_Function.GetLocSizeImg("提示" + PartName + ChildPartName, "提示" + str_defaultpart + str_defaultchild, "11", ct_ts);
             // Taken after the saved layout is applied. 恢复默认位置ToolStripMenuItem_Click moves the
             // labels back to these points and writes them to the ini.
-            point1 = ct_timu.Location;
-            point2 = ct_daan.Location;
-            point3 = ct_tihao.Location;
-            point4 = ct_time.Location;
-            point5 = ct_ts.Location;
+            point_timu = ct_timu.Location;
+            point_daan = ct_daan.Location;
+            point_tihao = ct_tihao.Location;
+            point_time = ct_time.Location;
+            point_ts = ct_ts.Location;
             old_ct_daan = ct_daan;
             old_ct_tihao = ct_tihao;
             old_ct_time = ct_time;
@@ -643,7 +642,7 @@ namespace KnowledgeContest
                 }
                 else
                 {
-                    ct_timu.Str_name = EncryptStr.Decrypt(dt.Rows[xuhao]["题目"].ToString()).Split(new string[] { "\r\n" }, StringSplitOptions.None)[0].ToString();
+                    ct_timu.Str_name = EncryptStr.Decrypt(dt.Rows[xuhao]["题目"].ToString()).Split(new string[] { "\r\n" }, StringSplitOptions.None)[0];
                 }
             }
             if (bool_yulan)
@@ -675,20 +674,20 @@ namespace KnowledgeContest
             // The first question uses the part-level layout keys, and later ones add the row id.
             // For example, part "A", child "B" and id 17 give "题目AB17", with "题目AB" passed as the
             // second key.
-            string ddd = xuhao == 0 ? "" : dt.Rows[xuhao]["id"].ToString();
-            ct_timu.MyLabFormat = Class_Function.GetLocSizeImg("题目" + PartName + ChildPartName + ddd, "题目" + PartName + ChildPartName, "6", old_ct_timu, false, ddd);
-            ct_timu.str_timuid = ddd;
-            ct_daan.MyLabFormat = Class_Function.GetLocSizeImg("答案" + PartName + ChildPartName + ddd, "答案" + PartName + ChildPartName, "7", old_ct_daan, false, ddd);
-            ct_daan.str_timuid = ddd;
+            string str_timuid = xuhao == 0 ? "" : dt.Rows[xuhao]["id"].ToString();
+            ct_timu.MyLabFormat = Class_Function.GetLocSizeImg("题目" + PartName + ChildPartName + str_timuid, "题目" + PartName + ChildPartName, "6", old_ct_timu, false, str_timuid);
+            ct_timu.str_timuid = str_timuid;
+            ct_daan.MyLabFormat = Class_Function.GetLocSizeImg("答案" + PartName + ChildPartName + str_timuid, "答案" + PartName + ChildPartName, "7", old_ct_daan, false, str_timuid);
+            ct_daan.str_timuid = str_timuid;
             if (dt.Rows[xuhao]["照片"] != DBNull.Value)
             {
                 // Each picture's bounds come from its own ini section, defaulting to 0, 0, 135 and
                 // 174 when the section has no values.
-                pic_image.Tag = "图片" + PartName + ChildPartName + ddd;
-                int left = Class_Function.ReadIniInt("图片" + PartName + ChildPartName + ddd, "left", "0");
-                int top = Class_Function.ReadIniInt("图片" + PartName + ChildPartName + ddd, "top", "0");
-                int width = Class_Function.ReadIniInt("图片" + PartName + ChildPartName + ddd, "width", "135");
-                int height = Class_Function.ReadIniInt("图片" + PartName + ChildPartName + ddd, "height", "174");
+                pic_image.Tag = "图片" + PartName + ChildPartName + str_timuid;
+                int left = Class_Function.ReadIniInt("图片" + PartName + ChildPartName + str_timuid, "left", "0");
+                int top = Class_Function.ReadIniInt("图片" + PartName + ChildPartName + str_timuid, "top", "0");
+                int width = Class_Function.ReadIniInt("图片" + PartName + ChildPartName + str_timuid, "width", "135");
+                int height = Class_Function.ReadIniInt("图片" + PartName + ChildPartName + str_timuid, "height", "174");
                 pic_image.SetBounds(left, top, width, height);
             }
             // In upload mode 2 the question is pushed to the networked devices each time it is
@@ -773,7 +772,7 @@ namespace KnowledgeContest
                 jsonSerializer.Serialize(myresult, json);
                 // Topics are "quizshow" followed by the order id, or "quizshow0" when
                 // unregistered. Per-team topics append "/" and the team ID.
-                int od = QuizshowRegClass.PublicRegVar.boolreg ? int.Parse(QuizshowRegClass.PublicRegVar.orderid) : 0;
+                int intorderid = QuizshowRegClass.PublicRegVar.boolreg ? int.Parse(QuizshowRegClass.PublicRegVar.orderid) : 0;
                 // For start, listint holds indexes into listscore, and each index must be below
                 // listscore.Count. Without listint, one broadcast message is sent.
                 if (thistype == DataType.start)
@@ -782,7 +781,7 @@ namespace KnowledgeContest
                     {
                         foreach (var i in PublicVar.Frm_main.EditTeam.listint)
                         {
-                            var message = new MqttApplicationMessage("quizshow" + od.ToString() + "/" + listscore[i].ID.ToString(), Encoding.UTF8.GetBytes(json.ToString()), MqttQualityOfServiceLevel.ExactlyOnce, false);
+                            var message = new MqttApplicationMessage("quizshow" + intorderid.ToString() + "/" + listscore[i].ID.ToString(), Encoding.UTF8.GetBytes(json.ToString()), MqttQualityOfServiceLevel.ExactlyOnce, false);
                             // PublishAsync is not awaited. The catch below only sees errors raised
                             // before the task is returned.
                             PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(message);
@@ -790,7 +789,7 @@ namespace KnowledgeContest
                     }
                     else
                     {
-                        var message = new MqttApplicationMessage("quizshow" + od.ToString(), Encoding.UTF8.GetBytes(json.ToString()), MqttQualityOfServiceLevel.ExactlyOnce, false);
+                        var message = new MqttApplicationMessage("quizshow" + intorderid.ToString(), Encoding.UTF8.GetBytes(json.ToString()), MqttQualityOfServiceLevel.ExactlyOnce, false);
                         PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(message);
                     }
 
@@ -802,14 +801,14 @@ namespace KnowledgeContest
                     // nothing is sent.
                     if (PublicVar.uploadnum == listscore.Count)
                     {
-                        var message = new MqttApplicationMessage("quizshow" + od.ToString(), Encoding.UTF8.GetBytes(json.ToString()), MqttQualityOfServiceLevel.ExactlyOnce, false);
+                        var message = new MqttApplicationMessage("quizshow" + intorderid.ToString(), Encoding.UTF8.GetBytes(json.ToString()), MqttQualityOfServiceLevel.ExactlyOnce, false);
                         PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(message);
                     }
                     else if (PublicVar.uploadnum < listscore.Count)
                     {
                         for (int i = 0; i < PublicVar.uploadnum; i++)
                         {
-                            var message = new MqttApplicationMessage("quizshow" + od.ToString() + "/" + listscore[i].ID.ToString(), Encoding.UTF8.GetBytes(json.ToString()), MqttQualityOfServiceLevel.ExactlyOnce, false);
+                            var message = new MqttApplicationMessage("quizshow" + intorderid.ToString() + "/" + listscore[i].ID.ToString(), Encoding.UTF8.GetBytes(json.ToString()), MqttQualityOfServiceLevel.ExactlyOnce, false);
                             PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(message);
                         }
                     }
@@ -961,9 +960,9 @@ namespace KnowledgeContest
                 }
                 if (UploadStyle == 1)
                 {
-                    var tt = swapi.OpenDevice();
-                    if (tt != SWApi.BaseState.正常)
-                        Frm_msg.show("提示！", tt.ToString());
+                    var state = swapi.OpenDevice();
+                    if (state != SWApi.BaseState.正常)
+                        Frm_msg.show("提示！", state.ToString());
                 }
                 if (UploadStyle == 2)
                 {
@@ -1067,7 +1066,7 @@ namespace KnowledgeContest
                 respond.PortName = rePortname;
                 respond.respondertype = ResponderType.分体式抢答器;
             }
-            addLog(respond.StartRespond(ct_timu.Str_name).ToString());
+            addLog(respond.StartRespond(ct_timu.Str_name));
         }
 
         /// <summary>
@@ -1080,14 +1079,14 @@ namespace KnowledgeContest
             int left = listscore[0].Location.X;
             int top = listscore[0].Location.Y;
             int width = listscore[0].Width;
-            int bool_sp = 0;
+            int int_right = 0;
             for (int i = 2; i <= listscore.Count; i++)
             {
                 int left2 = left + (width - 5) * (i - 1);
                 if (left2 > Width)
                 {
                     left2 = Width - width;
-                    bool_sp++;
+                    int_right++;
                 }
                 if (left2 < 0)
                 {
@@ -1098,9 +1097,9 @@ namespace KnowledgeContest
                 Class_Function.WriteIni(PartName + ChildPartName + "代表队", "left" + i.ToString(), p.X.ToString());
                 Class_Function.WriteIni(PartName + ChildPartName + "代表队", "top" + i.ToString(), p.Y.ToString());
             }
-            if (bool_sp > 0)
+            if (int_right > 0)
             {
-                Frm_msg.show("提示！", "有" + bool_sp.ToString() + "个分数标签处于界面最右边", 1);
+                Frm_msg.show("提示！", "有" + int_right.ToString() + "个分数标签处于界面最右边", 1);
             }
         }
 
@@ -1112,14 +1111,14 @@ namespace KnowledgeContest
             int left = listscore[0].Location.X;
             int top = listscore[0].Location.Y;
             int height = listscore[0].Height;
-            int bool_se = 0;
+            int int_bottom = 0;
             for (int i = 2; i <= listscore.Count; i++)
             {
                 int top2 = top + (height - 12) * (i - 1);
                 if (top2 > Height)
                 {
                     top2 = Height - height;
-                    bool_se++;
+                    int_bottom++;
                 }
                 if (top2 < 0)
                 {
@@ -1130,9 +1129,9 @@ namespace KnowledgeContest
                 Class_Function.WriteIni(PartName + ChildPartName + "代表队", "left" + i.ToString(), p.X.ToString());
                 Class_Function.WriteIni(PartName + ChildPartName + "代表队", "top" + i.ToString(), p.Y.ToString());
             }
-            if (bool_se > 0)
+            if (int_bottom > 0)
             {
-                Frm_msg.show("提示！", "有" + bool_se.ToString() + "个分数标签处于界面最下边", 1);
+                Frm_msg.show("提示！", "有" + int_bottom.ToString() + "个分数标签处于界面最下边", 1);
             }
         }
 
@@ -1254,28 +1253,28 @@ namespace KnowledgeContest
         public void btn_tishi_Click(object sender, EventArgs e)
         {
             time_tishi += 1;
-            var tg = EncryptStr.Decrypt(dt.Rows[xuhao]["题目"].ToString()).Split(new string[] { "\r\n" }, StringSplitOptions.None);
-            if (tg.Length <= time_tishi)
+            var lines = EncryptStr.Decrypt(dt.Rows[xuhao]["题目"].ToString()).Split(new string[] { "\r\n" }, StringSplitOptions.None);
+            if (lines.Length <= time_tishi)
             {
                 return;
             }
             ct_timu.Str_name = "";
             for (int i = 0; i <= time_tishi; i++)
             {
-                ct_timu.Str_name += tg[i] + Environment.NewLine;
+                ct_timu.Str_name += lines[i] + Environment.NewLine;
             }
             if (bool_tf && UploadStyle == 2)
             {
                 Message(DataType.subject);
             }
             // The first team still in 正常 is moved to 开始抢答 before buzzing restarts.
-            TeamInfo tt = respond.list_dbd.Find(s => s.respondState == RespondState.正常);
-            if (tt != null)
+            TeamInfo team = respond.list_dbd.Find(s => s.respondState == RespondState.正常);
+            if (team != null)
             {
-                tt.respondState = RespondState.开始抢答;
+                team.respondState = RespondState.开始抢答;
             }
 
-            addLog(respond.StartRespond(false).ToString());
+            addLog(respond.StartRespond(false));
         }
 
         public void btn_up_Click(object sender, EventArgs e)
@@ -1359,18 +1358,18 @@ namespace KnowledgeContest
         {
             if (bool_tf)
             {
-                LocSizeImg locSizeImg1 = Class_Function.GetLocSizeImg(PartName + ChildPartName + "代表队", str1 + str2 + "代表队", "19", new Size(128, 86));
-                LocSizeImg locSizeImg2 = Class_Function.GetLocSizeImg("代表队名称", "12", new Size(128, 32), Color.Black, Color.LightGray);
-                LocSizeImg locSizeImg3 = Class_Function.GetLocSizeImg("代表队分数", "19", new Size(128, 30), Color.Black, Color.White);
-                LocSizeImg locSizeImg4 = Class_Function.GetLocSizeImg("代表队答案", "99", new Size(128, 30), Color.Black, Color.White);
+                LocSizeImg teamFormat = Class_Function.GetLocSizeImg(PartName + ChildPartName + "代表队", str_defaultpart + str_defaultchild + "代表队", "19", new Size(128, 86));
+                LocSizeImg nameFormat = Class_Function.GetLocSizeImg("代表队名称", "12", new Size(128, 32), Color.Black, Color.LightGray);
+                LocSizeImg scoreFormat = Class_Function.GetLocSizeImg("代表队分数", "19", new Size(128, 30), Color.Black, Color.White);
+                LocSizeImg answerFormat = Class_Function.GetLocSizeImg("代表队答案", "99", new Size(128, 30), Color.Black, Color.White);
                 for (int i = 0; i < listscore.Count; i++)
                 {
                     listscore[i].xuhao = i + 1;
                     int x = 103 + 118 * i;
-                    int left = Class_Function.ReadIniInt(PartName + ChildPartName + "代表队", "left" + (i + 1).ToString(), str1 + str2 + "代表队", x);
-                    int top = Class_Function.ReadIniInt(PartName + ChildPartName + "代表队", "top" + (i + 1).ToString(), str1 + str2 + "代表队", 100);
-                    locSizeImg1.loc = new Point(left, top);
-                    listscore[i].FormatFont(locSizeImg1, locSizeImg2, locSizeImg3, locSizeImg4);
+                    int left = Class_Function.ReadIniInt(PartName + ChildPartName + "代表队", "left" + (i + 1).ToString(), str_defaultpart + str_defaultchild + "代表队", x);
+                    int top = Class_Function.ReadIniInt(PartName + ChildPartName + "代表队", "top" + (i + 1).ToString(), str_defaultpart + str_defaultchild + "代表队", 100);
+                    teamFormat.loc = new Point(left, top);
+                    listscore[i].FormatFont(teamFormat, nameFormat, scoreFormat, answerFormat);
 
                 }
             }
@@ -1379,27 +1378,27 @@ namespace KnowledgeContest
 
         private void 恢复默认位置ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ct_timu.Location = point1;
-            Class_Function.WriteIni("题目" + PartName + ChildPartName, "left", point1.X.ToString());
-            Class_Function.WriteIni("题目" + PartName + ChildPartName, "top", point1.Y.ToString());
-            ct_daan.Location = point2;
-            Class_Function.WriteIni("答案" + PartName + ChildPartName, "left", point2.X.ToString());
-            Class_Function.WriteIni("答案" + PartName + ChildPartName, "top", point2.Y.ToString());
-            ct_tihao.Location = point3;
-            Class_Function.WriteIni("题号" + PartName + ChildPartName, "left", point3.X.ToString());
-            Class_Function.WriteIni("题号" + PartName + ChildPartName, "top", point3.Y.ToString());
-            ct_time.Location = point4;
-            Class_Function.WriteIni("时间" + PartName + ChildPartName, "left", point4.X.ToString());
-            Class_Function.WriteIni("时间" + PartName + ChildPartName, "top", point4.Y.ToString());
-            ct_ts.Location = point5;
-            Class_Function.WriteIni("提示" + PartName + ChildPartName, "left", point5.X.ToString());
-            Class_Function.WriteIni("提示" + PartName + ChildPartName, "top", point5.Y.ToString());
-            // Erasing the team section lets the refresh fall back to the str1 + str2 section or
-            // the defaults.
+            ct_timu.Location = point_timu;
+            Class_Function.WriteIni("题目" + PartName + ChildPartName, "left", point_timu.X.ToString());
+            Class_Function.WriteIni("题目" + PartName + ChildPartName, "top", point_timu.Y.ToString());
+            ct_daan.Location = point_daan;
+            Class_Function.WriteIni("答案" + PartName + ChildPartName, "left", point_daan.X.ToString());
+            Class_Function.WriteIni("答案" + PartName + ChildPartName, "top", point_daan.Y.ToString());
+            ct_tihao.Location = point_tihao;
+            Class_Function.WriteIni("题号" + PartName + ChildPartName, "left", point_tihao.X.ToString());
+            Class_Function.WriteIni("题号" + PartName + ChildPartName, "top", point_tihao.Y.ToString());
+            ct_time.Location = point_time;
+            Class_Function.WriteIni("时间" + PartName + ChildPartName, "left", point_time.X.ToString());
+            Class_Function.WriteIni("时间" + PartName + ChildPartName, "top", point_time.Y.ToString());
+            ct_ts.Location = point_ts;
+            Class_Function.WriteIni("提示" + PartName + ChildPartName, "left", point_ts.X.ToString());
+            Class_Function.WriteIni("提示" + PartName + ChildPartName, "top", point_ts.Y.ToString());
+            // Erasing the team section lets the refresh fall back to the str_defaultpart +
+            // str_defaultchild section or the defaults.
             Class_Function.EraseSection(PartName + ChildPartName + "代表队");
             刷新界面ToolStripMenuItem_Click(sender, e);
         }
-        public Point point1, point2, point3, point4, point5;
+        public Point point_timu, point_daan, point_tihao, point_time, point_ts;
         /// <summary>
         /// True on the last question, in which case the music and countdown are also stopped.
         /// </summary>
@@ -1418,12 +1417,12 @@ namespace KnowledgeContest
         }
         public void btn_data_Click(object sender, EventArgs e)
         {
-            BaseForm frf = EnterAndOutForm.baseForms.Find(s => s.Formtype == FormType.显示抢答数据);
-            if (frf != null)
+            BaseForm frm_data = EnterAndOutForm.baseForms.Find(s => s.Formtype == FormType.显示抢答数据);
+            if (frm_data != null)
             {
-                EnterAndOutForm.ShowTipsEvent?.Invoke(frf, frf.OperationTips);
-                (frf as Frm_Data).respondid = respond.RespondNum;
-                frf.Activate();
+                EnterAndOutForm.ShowTipsEvent?.Invoke(frm_data, frm_data.OperationTips);
+                (frm_data as Frm_Data).respondid = respond.RespondNum;
+                frm_data.Activate();
             }
         }
 
@@ -1482,20 +1481,20 @@ namespace KnowledgeContest
                     分数标签水平对齐ToolStripMenuItem.Visible = true;
                     分数标签垂直对齐ToolStripMenuItem.Visible = true;
                     分数标签水平居中ToolStripMenuItem.Visible = true;
-                    toolStripMenuItem1.Visible = true;
+                    分数标签垂直居中ToolStripMenuItem.Visible = true;
                 }
-                LocSizeImg locSizeImg1 = Class_Function.GetLocSizeImg(PartName + ChildPartName + "代表队", str1 + str2 + "代表队", "20", new Size(128, 86));
-                LocSizeImg locSizeImg2 = Class_Function.GetLocSizeImg("代表队名称", "12", new Size(128, 32), Color.Black, Color.LightGray);
-                LocSizeImg locSizeImg3 = Class_Function.GetLocSizeImg("代表队分数", "19", new Size(128, 30), Color.Black, Color.White);
-                LocSizeImg locSizeImg4 = Class_Function.GetLocSizeImg("代表队答案", "99", new Size(128, 30), Color.Black, Color.White);
+                LocSizeImg teamFormat = Class_Function.GetLocSizeImg(PartName + ChildPartName + "代表队", str_defaultpart + str_defaultchild + "代表队", "20", new Size(128, 86));
+                LocSizeImg nameFormat = Class_Function.GetLocSizeImg("代表队名称", "12", new Size(128, 32), Color.Black, Color.LightGray);
+                LocSizeImg scoreFormat = Class_Function.GetLocSizeImg("代表队分数", "19", new Size(128, 30), Color.Black, Color.White);
+                LocSizeImg answerFormat = Class_Function.GetLocSizeImg("代表队答案", "99", new Size(128, 30), Color.Black, Color.White);
                 listscore = new List<Control_Score>();
                 var dt_team = MyMc.getDataTable("select * from 代表队信息 where 是否显示=true order by id");
                 SuspendLayout();
                 for (int i = 0; i < dt_team.Rows.Count; i++)
                 {
                     int x = 103 + 118 * i;
-                    int left = Class_Function.ReadIniInt(PartName + ChildPartName + "代表队", "left" + (i + 1).ToString(), str1 + str2 + "代表队", x);
-                    int top = Class_Function.ReadIniInt(PartName + ChildPartName + "代表队", "top" + (i + 1).ToString(), str1 + str2 + "代表队", 100);
+                    int left = Class_Function.ReadIniInt(PartName + ChildPartName + "代表队", "left" + (i + 1).ToString(), str_defaultpart + str_defaultchild + "代表队", x);
+                    int top = Class_Function.ReadIniInt(PartName + ChildPartName + "代表队", "top" + (i + 1).ToString(), str_defaultpart + str_defaultchild + "代表队", 100);
                     var control_score = new Control_Score(dt_team.Rows[i], i + 1);
                     control_score.StrSign = PartName + ChildPartName + "代表队";
                     control_score.pl_answer.Visible = bool_datiqi;
@@ -1508,7 +1507,7 @@ namespace KnowledgeContest
                     // and negative ones clamp to 0.
                     if (left > Width)
                     {
-                        left = Width - locSizeImg1.size.Width;
+                        left = Width - teamFormat.size.Width;
                     }
                     if (left < 0)
                     {
@@ -1516,14 +1515,14 @@ namespace KnowledgeContest
                     }
                     if (top > Height)
                     {
-                        top = Height - locSizeImg1.size.Height;
+                        top = Height - teamFormat.size.Height;
                     }
                     if (top < 0)
                     {
                         top = 0;
                     }
-                    locSizeImg1.loc = new Point(left, top);
-                    control_score.FormatFont(locSizeImg1, locSizeImg2, locSizeImg3, locSizeImg4);
+                    teamFormat.loc = new Point(left, top);
+                    control_score.FormatFont(teamFormat, nameFormat, scoreFormat, answerFormat);
                     listscore.Add(control_score);
                     Controls.Add(control_score);
                     control_score.SendToBack();
@@ -1626,7 +1625,7 @@ namespace KnowledgeContest
         {
             respond?.Dispose();
         }
-        void cd(string str_biaoshi, string str_key)
+        void AnswerEventCallBackFunction(string str_biaoshi, string str_key)
         {
             this.ProcessDel(str_biaoshi, str_key);
         }

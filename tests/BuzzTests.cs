@@ -93,10 +93,10 @@ namespace KnowledgeContest.Tests
             Assert.Equal(title.respond.RespondNum, data.respondid);
             data.Frm_Data_Activated(null, EventArgs.Empty);
             DataGridView grid = Field<DataGridView>(data, "dataGridView1");
-            Assert.Equal(new[] { "第二队", "第一队" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Col_8"].Value.ToString()));
+            Assert.Equal(new[] { "第二队", "第一队" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Col_name"].Value.ToString()));
             Assert.Equal(System.Drawing.Color.Red, grid.Rows[0].DefaultCellStyle.BackColor);
             Assert.Equal(System.Drawing.Color.Green, grid.Rows[1].DefaultCellStyle.BackColor);
-            Invoke(data, "Frm_Rank_Click");
+            Invoke(data, "Frm_Data_Click");
             Assert.Same(title, Current);
 
             Class_Function.WriteIni("系统设置", "显示模式", "图表");

@@ -102,7 +102,7 @@ namespace KnowledgeContest.Tests
             Assert.Equal(new[] { left, left + 155, left + 310 }, Buttons(rounds).Select(b => b.Left));
             Assert.Equal((left + 310).ToString(), Class_Function.ReadIniStr("标签", "left3"));
             Buttons(rounds)[1].Top = top + 60;
-            Invoke(rounds, "垂直对其ToolStripMenuItem_Click");
+            Invoke(rounds, "垂直对齐ToolStripMenuItem_Click");
             Assert.Equal(new[] { top, top + 60, top + 120 }, Buttons(rounds).Select(b => b.Top));
             Buttons(rounds)[1].Location = Point.Empty;
             Invoke(rounds, "刷新ToolStripMenuItem_Click");

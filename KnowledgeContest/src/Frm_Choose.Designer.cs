@@ -6,7 +6,7 @@ namespace KnowledgeContest
         /// 必需的设计器变量。
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.ToolStripMenuItem 垂直对其ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 垂直对齐ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 水平对齐ToolStripMenuItem;
         public System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         public Paway.Windows.Forms.QQButton btn_exit;
@@ -47,7 +47,7 @@ namespace KnowledgeContest
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.更换背景图片ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.重置背景图片ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.垂直对其ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.垂直对齐ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.水平对齐ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.刷新ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.关闭ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -77,7 +77,7 @@ namespace KnowledgeContest
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.更换背景图片ToolStripMenuItem,
             this.重置背景图片ToolStripMenuItem,
-            this.垂直对其ToolStripMenuItem,
+            this.垂直对齐ToolStripMenuItem,
             this.水平对齐ToolStripMenuItem,
             this.刷新ToolStripMenuItem,
             this.关闭ToolStripMenuItem});
@@ -100,13 +100,13 @@ namespace KnowledgeContest
             this.重置背景图片ToolStripMenuItem.Text = "重置背景图片";
             this.重置背景图片ToolStripMenuItem.Click += new System.EventHandler(this.重置背景图片ToolStripMenuItem_Click);
             // 
-            // 垂直对其ToolStripMenuItem
+            // 垂直对齐ToolStripMenuItem
             // 
-            this.垂直对其ToolStripMenuItem.Image = global::KnowledgeContest.Properties.Resources.垂直对齐;
-            this.垂直对其ToolStripMenuItem.Name = "垂直对其ToolStripMenuItem";
-            this.垂直对其ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
-            this.垂直对其ToolStripMenuItem.Text = "垂直对齐";
-            this.垂直对其ToolStripMenuItem.Click += new System.EventHandler(this.垂直对其ToolStripMenuItem_Click);
+            this.垂直对齐ToolStripMenuItem.Image = global::KnowledgeContest.Properties.Resources.垂直对齐;
+            this.垂直对齐ToolStripMenuItem.Name = "垂直对齐ToolStripMenuItem";
+            this.垂直对齐ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
+            this.垂直对齐ToolStripMenuItem.Text = "垂直对齐";
+            this.垂直对齐ToolStripMenuItem.Click += new System.EventHandler(this.垂直对齐ToolStripMenuItem_Click);
             // 
             // 水平对齐ToolStripMenuItem
             // 

@@ -17,8 +17,8 @@ namespace KnowledgeContest
 {
     public partial class Frm_Choose : BaseForm
     {
-        Image image1;
-        Image image2;
+        Image image_normal;
+        Image image_highlight;
         //播放背景音乐
         AudioPlay Audio;
         int intshu = -1;
@@ -37,37 +37,37 @@ namespace KnowledgeContest
             }
             LocSizeImg myFormat = Class_Function.GetLocSizeImg(PartName + ChildPartName + controlType.ToString(), BtnImageId);
             Control_Biaoqian btn;
-            int x = Class_Function.ReadIniInt("分辨率", "x", "1366");
-            int y = Class_Function.ReadIniInt("分辨率", "y", "768");
+            int screenwidth = Class_Function.ReadIniInt("分辨率", "x", "1366");
+            int screenheight = Class_Function.ReadIniInt("分辨率", "y", "768");
             for (int i = 0; i < data.Rows.Count; i++)
             {
                 btn = new Control_Biaoqian(data.Rows[i], i + 1, PartName, ChildPartName,controlType, BtnImageId);
                 // Default layout is one centred column, 56 px apart from y=150: the third button
                 // (i=2) lands at y=262.
-                int x1 = (this.Size.Width - 155) / 2;
-                int y1 = 150 + 56 * i;
-                int _x = Class_Function.ReadIniInt(PartName + ChildPartName + controlType.ToString(), "left" + (i + 1).ToString(),controlType.ToString(), x1);
-                int _y = Class_Function.ReadIniInt(PartName + ChildPartName + controlType.ToString(), "top" + (i + 1).ToString(),controlType.ToString(), y1);
+                int defaultleft = (this.Size.Width - 155) / 2;
+                int defaulttop = 150 + 56 * i;
+                int left = Class_Function.ReadIniInt(PartName + ChildPartName + controlType.ToString(), "left" + (i + 1).ToString(),controlType.ToString(), defaultleft);
+                int top = Class_Function.ReadIniInt(PartName + ChildPartName + controlType.ToString(), "top" + (i + 1).ToString(),controlType.ToString(), defaulttop);
                 // Positions read from the ini file are clamped to the configured resolution. Past
                 // the right or bottom edge the button is pulled back by its own size; negative
                 // values become 0.
-                if (_x > x)
+                if (left > screenwidth)
                 {
-                    _x = x - myFormat.size.Width;
+                    left = screenwidth - myFormat.size.Width;
                 }
-                if (_x < 0)
+                if (left < 0)
                 {
-                    _x = 0;
+                    left = 0;
                 }
-                if (_y > y)
+                if (top > screenheight)
                 {
-                    _y = y - myFormat.size.Height;
+                    top = screenheight - myFormat.size.Height;
                 }
-                if (_y < 0)
+                if (top < 0)
                 {
-                    _y = 0;
+                    top = 0;
                 }
-                myFormat.loc = new Point(_x, _y);
+                myFormat.loc = new Point(left, top);
                 btn.Myformat = myFormat;
                 // In preview the buttons are laid out without click handlers so they cannot open
                 // other screens.
@@ -149,13 +149,13 @@ namespace KnowledgeContest
                 }
                 if (list != null && list.Count > 0)
                 {
-                    // image1 is the first button's normal background and is restored on every
-                    // button the highlight leaves. image2 is the highlight image.
-                    image1 = list[0].BackgroundImage;
+                    // image_normal is the first button's normal background and is restored on every
+                    // button the highlight leaves. image_highlight is the highlight image.
+                    image_normal = list[0].BackgroundImage;
                 }
 
                  
-                image2 = Class_Function.StrToImg(PartName + ChildPartName + "选题模式", "按钮样式4");
+                image_highlight = Class_Function.StrToImg(PartName + ChildPartName + "选题模式", "按钮样式4");
                 panel_button.Visible = true;
 
                 if (bool_yulan)
@@ -171,9 +171,9 @@ namespace KnowledgeContest
         }
         void control_BtnClicked(object sender, EventArgs e)
         {
-            Control_Biaoqian abbq = (Control_Biaoqian)sender;
+            Control_Biaoqian biaoqian = (Control_Biaoqian)sender;
             // A button in edit mode is being moved, not chosen, so its click is ignored.
-            if (abbq.Bool_Edit)
+            if (biaoqian.Bool_Edit)
             {
                 return;
             }
@@ -190,15 +190,15 @@ namespace KnowledgeContest
                 int btnstyle = Class_Function.ReadIniInt(PartName + ChildPartName + str, "按钮样式", "1");
                 if (btnstyle == 2)
                 {
-                    abbq.lab.Visible = false;
+                    biaoqian.lab.Visible = false;
                 }
                 if (btnstyle == 3)
                 {
-                    abbq.BackgroundImage = null;
+                    biaoqian.BackgroundImage = null;
                 }
                 if (btnstyle == 4)
                 {
-                    abbq.BackgroundImage = Class_Function.StrToImg(this.PartName + this.ChildPartName + str, "按钮样式4");
+                    biaoqian.BackgroundImage = Class_Function.StrToImg(this.PartName + this.ChildPartName + str, "按钮样式4");
                 }
                 // Once the cycle has run, the chosen button leaves later cycles, whether it was
                 // the highlighted one or clicked directly. intshu then goes back to -1: no button
@@ -207,7 +207,7 @@ namespace KnowledgeContest
                 {
                     if (intshu < listint.Count)
                     {
-                        listint.Remove(list.IndexOf(abbq));
+                        listint.Remove(list.IndexOf(biaoqian));
                     }
                     intshu = -1;
                 }
@@ -216,11 +216,11 @@ namespace KnowledgeContest
             }
             if (Formtype == FormType.BaseForm)
             {
-                EnterAndOutForm.EnterForm(Formtype, abbq.StrChildPartname, abbq.StrChildPartname);
+                EnterAndOutForm.EnterForm(Formtype, biaoqian.StrChildPartname, biaoqian.StrChildPartname);
             }
             if (Formtype == FormType.ButtonForm)
             {
-                EnterAndOutForm.EnterForm(Formtype, this.PartName, abbq.StrChildPartname);
+                EnterAndOutForm.EnterForm(Formtype, this.PartName, biaoqian.StrChildPartname);
             }
             if (Formtype == FormType.ContentForm)
             {
@@ -228,13 +228,13 @@ namespace KnowledgeContest
                 //选题界面数字按钮传值
                 if (EnterAndOutForm.TilteForm != null)
                 {
-                    ((Frm_Title)EnterAndOutForm.TilteForm).xuhao = abbq.xuhao - 1;
+                    ((Frm_Title)EnterAndOutForm.TilteForm).xuhao = biaoqian.xuhao - 1;
                 }
             }
 
         }
 
-        private void 垂直对其ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 垂直对齐ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             base.垂直对齐();
         }
@@ -285,13 +285,13 @@ namespace KnowledgeContest
         private void timer1_Tick(object sender, EventArgs e)
         {
 
-            // Ticks step a one-button highlight along listint: the previous button gets image1
-            // back and the next gets image2. Index -1 means nothing is lit yet, so the first tick
-            // lights listint[0] only.
+            // Ticks step a one-button highlight along listint: the previous button gets
+            // image_normal back and the next gets image_highlight. Index -1 means nothing is lit
+            // yet, so the first tick lights listint[0] only.
             intshu = intshu + 1;
             if (intshu == 0)
             {
-                list[listint[0]].BackgroundImage = image2;
+                list[listint[0]].BackgroundImage = image_highlight;
             }
             else
             {
@@ -299,14 +299,14 @@ namespace KnowledgeContest
                 // to 0 and light the first again.
                 if (intshu >= listint.Count)
                 {
-                    list[listint[intshu-1]].BackgroundImage = image1;
+                    list[listint[intshu-1]].BackgroundImage = image_normal;
                     intshu = 0;
-                    list[listint[intshu]].BackgroundImage = image2;
+                    list[listint[intshu]].BackgroundImage = image_highlight;
                 }
                 else
                 {
-                    list[listint[intshu-1]].BackgroundImage = image1;
-                    list[listint[intshu]].BackgroundImage = image2;
+                    list[listint[intshu-1]].BackgroundImage = image_normal;
+                    list[listint[intshu]].BackgroundImage = image_highlight;
                 }
                 
             }

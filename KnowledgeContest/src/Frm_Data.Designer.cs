@@ -20,8 +20,8 @@ namespace KnowledgeContest
             System.Windows.Forms.DataVisualization.Charting.Series series1 = new System.Windows.Forms.DataVisualization.Charting.Series();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.Col_xuhao = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Col_8 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Col_Score = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Col_name = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Col_spantime = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Col_state = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.设置表格头字体ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -30,7 +30,7 @@ namespace KnowledgeContest
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.设置表格字体ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.设置表格背景ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.设置表格ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.设置表格文字颜色ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.更换背景图片ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.编辑表格高度ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -52,8 +52,8 @@ namespace KnowledgeContest
             this.dataGridView1.CellBorderStyle = System.Windows.Forms.DataGridViewCellBorderStyle.Raised;
             this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.Col_xuhao,
-            this.Col_8,
-            this.Col_Score,
+            this.Col_name,
+            this.Col_spantime,
             this.Col_state});
             this.dataGridView1.ContextMenuStrip = this.contextMenuStrip2;
             this.dataGridView1.EnableHeadersVisualStyles = false;
@@ -82,25 +82,25 @@ namespace KnowledgeContest
             this.Col_xuhao.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.Col_xuhao.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // Col_8
+            // Col_name
             // 
-            this.Col_8.DataPropertyName = "名称";
-            this.Col_8.FillWeight = 30F;
-            this.Col_8.HeaderText = "代表队名称";
-            this.Col_8.Name = "Col_8";
-            this.Col_8.ReadOnly = true;
-            this.Col_8.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            this.Col_8.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Col_name.DataPropertyName = "名称";
+            this.Col_name.FillWeight = 30F;
+            this.Col_name.HeaderText = "代表队名称";
+            this.Col_name.Name = "Col_name";
+            this.Col_name.ReadOnly = true;
+            this.Col_name.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.Col_name.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // Col_Score
+            // Col_spantime
             // 
-            this.Col_Score.DataPropertyName = "SpanTime";
-            this.Col_Score.FillWeight = 15F;
-            this.Col_Score.HeaderText = "抢答时间";
-            this.Col_Score.Name = "Col_Score";
-            this.Col_Score.ReadOnly = true;
-            this.Col_Score.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            this.Col_Score.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.Col_spantime.DataPropertyName = "SpanTime";
+            this.Col_spantime.FillWeight = 15F;
+            this.Col_spantime.HeaderText = "抢答时间";
+            this.Col_spantime.Name = "Col_spantime";
+            this.Col_spantime.ReadOnly = true;
+            this.Col_spantime.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.Col_spantime.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // Col_state
             // 
@@ -119,7 +119,7 @@ namespace KnowledgeContest
             this.toolStripSeparator1,
             this.设置表格字体ToolStripMenuItem,
             this.设置表格背景ToolStripMenuItem,
-            this.设置表格ToolStripMenuItem});
+            this.设置表格文字颜色ToolStripMenuItem});
             this.contextMenuStrip2.Name = "contextMenuStrip2";
             this.contextMenuStrip2.Size = new System.Drawing.Size(185, 142);
             // 
@@ -168,13 +168,13 @@ namespace KnowledgeContest
             this.设置表格背景ToolStripMenuItem.Text = "设置表格背景颜色";
             this.设置表格背景ToolStripMenuItem.Click += new System.EventHandler(this.设置表格背景ToolStripMenuItem_Click);
             // 
-            // 设置表格ToolStripMenuItem
+            // 设置表格文字颜色ToolStripMenuItem
             // 
-            this.设置表格ToolStripMenuItem.Image = global::KnowledgeContest.Properties.Resources.文字背景颜色;
-            this.设置表格ToolStripMenuItem.Name = "设置表格ToolStripMenuItem";
-            this.设置表格ToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
-            this.设置表格ToolStripMenuItem.Text = "设置表格文字颜色";
-            this.设置表格ToolStripMenuItem.Click += new System.EventHandler(this.设置表格ToolStripMenuItem_Click);
+            this.设置表格文字颜色ToolStripMenuItem.Image = global::KnowledgeContest.Properties.Resources.文字背景颜色;
+            this.设置表格文字颜色ToolStripMenuItem.Name = "设置表格文字颜色ToolStripMenuItem";
+            this.设置表格文字颜色ToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
+            this.设置表格文字颜色ToolStripMenuItem.Text = "设置表格文字颜色";
+            this.设置表格文字颜色ToolStripMenuItem.Click += new System.EventHandler(this.设置表格文字颜色ToolStripMenuItem_Click);
             // 
             // contextMenuStrip1
             // 
@@ -265,7 +265,7 @@ namespace KnowledgeContest
             this.Controls.Add(this.dataGridView1);
             this.Name = "Frm_Data";
             this.Activated += new System.EventHandler(this.Frm_Data_Activated);
-            this.Click += new System.EventHandler(this.Frm_Rank_Click);
+            this.Click += new System.EventHandler(this.Frm_Data_Click);
             this.Controls.SetChildIndex(this.btn_close, 0);
             this.Controls.SetChildIndex(this.dataGridView1, 0);
             this.Controls.SetChildIndex(this.chart1, 0);
@@ -288,13 +288,13 @@ namespace KnowledgeContest
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem 设置表格字体ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 设置表格背景ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 设置表格ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 设置表格文字颜色ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 更换背景图片ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 编辑表格高度ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 编辑表格ToolStripMenuItem;
         private System.Windows.Forms.DataGridViewTextBoxColumn Col_xuhao;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Col_8;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Col_Score;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Col_name;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Col_spantime;
         private System.Windows.Forms.DataGridViewTextBoxColumn Col_state;
         private System.Windows.Forms.DataVisualization.Charting.Chart chart1;
         private System.Windows.Forms.Label label1;

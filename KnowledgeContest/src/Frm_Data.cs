@@ -244,7 +244,7 @@ namespace KnowledgeContest
             }
         }
 
-        private void 设置表格ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 设置表格文字颜色ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (Class_Function.SetColor("排名", "表格文字颜色", dataGridView1.DefaultCellStyle, "2"))
             {
@@ -271,7 +271,7 @@ namespace KnowledgeContest
             }
         }
 
-        private void Frm_Rank_Click(object sender, EventArgs e)
+        private void Frm_Data_Click(object sender, EventArgs e)
         {
             // Moving focus to the hidden, empty label takes focus away from the grid before the
             // form is handed to EnterAndOutForm.
@@ -284,8 +284,8 @@ namespace KnowledgeContest
             // The display mode is read again on every activation, and the data is queried again
             // each time. A changed setting or new buzzer results show up the next time the form is
             // activated.
-            string shuaxin = Class_Function.ReadIniStr("系统设置", "显示模式", "表格");
-            if (shuaxin == "表格")
+            string str_mode = Class_Function.ReadIniStr("系统设置", "显示模式", "表格");
+            if (str_mode == "表格")
             {
                 dataGridView1.Visible = true;
                 chart1.Visible = false;
@@ -296,7 +296,7 @@ namespace KnowledgeContest
                 chart1.Visible = true;
             }
 
-            if (shuaxin == "表格")
+            if (str_mode == "表格")
             {
                 Initialize();
             }

@@ -26,12 +26,12 @@ namespace KnowledgeContest
 
 
 		//传参初始化
-		public Frm_Guize(FormType formType, bool preview, Point point, string partname, string chlidpartname) : base(formType, preview, point, partname, chlidpartname)
+		public Frm_Guize(FormType formType, bool preview, Point point, string partname, string childpartname) : base(formType, preview, point, partname, childpartname)
 		{
 			InitializeComponent();
 			// Set after InitializeComponent, which sets both names to null.
 			control_Biaoqian1.PartName = partname;
-			control_Biaoqian1.ChildPartName = chlidpartname;
+			control_Biaoqian1.ChildPartName = childpartname;
         }
 
 

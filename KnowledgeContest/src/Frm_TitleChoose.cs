@@ -16,7 +16,6 @@ namespace KnowledgeContest
         public Frm_TitleChoose()
         {
             InitializeComponent();
-            Size size = MyModule.size;
             this.Size = MyModule.size;
             // In the running show, cached images are used. Otherwise the image saved under key 15
             // is used, falling back to key 2.
@@ -72,12 +71,12 @@ namespace KnowledgeContest
             this.dt = MyMc.getDataTable("select id from 题库 where 题目类型='" + SqlText(MyModule.Str_huanjiename) + "' and 分类='" + SqlText(MyModule.Str_childhuanjiename) + "'");
             DataTable dt_huanjie = MyMc.getDataTable("select * from 系统设置 where 环节名称='" + SqlText(MyModule.Str_huanjiename) + "' order by id");
             // With several settings rows, the fallback names come from the first row. With exactly
-            // one row, they come from the first top-level round in 环节设置. With no rows, str1 and
-            // str2 keep their previous values.
+            // one row, they come from the first top-level round in 环节设置. With no rows,
+            // str_defaultpart and str_defaultchild keep their previous values.
             if (dt_huanjie.Rows.Count > 1)
             {
-                str1 = MyModule.PStr_huanjiename = dt_huanjie.Rows[0]["环节名称"].ToString();
-                str2 = MyModule.Pstr_childhuanjiename = dt_huanjie.Rows[0]["名称"].ToString();
+                str_defaultpart = MyModule.PStr_huanjiename = dt_huanjie.Rows[0]["环节名称"].ToString();
+                str_defaultchild = MyModule.Pstr_childhuanjiename = dt_huanjie.Rows[0]["名称"].ToString();
             }
             else if (dt_huanjie.Rows.Count == 1)
             {
@@ -87,7 +86,7 @@ namespace KnowledgeContest
                     string mingcheng = dt_huanjie.Rows[0]["名称"].ToString();
                     MyModule.PStr_huanjiename = mingcheng;
                     MyModule.Pstr_childhuanjiename = mingcheng;
-                    str1 = this.str2 = mingcheng;
+                    str_defaultpart = this.str_defaultchild = mingcheng;
                 }
             }
             DataRow dr_xitong = MyMc.getDataRow
@@ -99,13 +98,13 @@ namespace KnowledgeContest
 
             LocSizeImg locsizeimg = Class_Function.GetLocSizeImg(
                 MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮",
-                 str1 + str2 + "题目选择按钮", "5");
+                 str_defaultpart + str_defaultchild + "题目选择按钮", "5");
             int lastx = 0, lasty = 0;
             int w = locsizeimg.size.Width, h = locsizeimg.size.Height;
 
             // The grid is centred horizontally with a 20 px gap per tile. Example: (1366 − 5 ×
             // (100 + 20)) / 2 = 383.
-            int stratx = (MyModule.size.Width - per_geshu * (w + 20)) / 2;
+            int startx = (MyModule.size.Width - per_geshu * (w + 20)) / 2;
             // The row count is always one more than full rows, so 8 tiles at 4 per row reserve 3
             // rows. With h = 60, that is 3 × 80 = 240 px, giving (768 − 240) / 2 = 264. A 每行个数 of
             // 0 throws here.
@@ -117,12 +116,12 @@ namespace KnowledgeContest
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 Control_Biaoqian control = new Control_Biaoqian(dt.Rows[i], i + 1, MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮", "5");
-                lastx = stratx + (w + 20) * (i % per_geshu);
+                lastx = startx + (w + 20) * (i % per_geshu);
                 lasty = starty + (h + 20) * (i / per_geshu);
                 // A saved left/top for tile i+1 wins. The current round's section is read first,
-                // then the str1+str2 section, then the computed grid position.
-                int locx = Class_Function.ReadIniInt(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮", "left" + (i + 1).ToString(), str1 + str2 + "题目选择按钮", lastx);
-                int locy = Class_Function.ReadIniInt(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮", "top" + (i + 1).ToString(), str1 + str2 + "题目选择按钮", lasty);
+                // then the str_defaultpart+str_defaultchild section, then the computed grid position.
+                int locx = Class_Function.ReadIniInt(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮", "left" + (i + 1).ToString(), str_defaultpart + str_defaultchild + "题目选择按钮", lastx);
+                int locy = Class_Function.ReadIniInt(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮", "top" + (i + 1).ToString(), str_defaultpart + str_defaultchild + "题目选择按钮", lasty);
 
                 // A left edge beyond the configured width is pulled back so the tile ends at that
                 // width. Negative values go to 0. The same applies to top.
@@ -162,12 +161,12 @@ namespace KnowledgeContest
             if (list != null && list.Count > 0)
             {
                 // The first tile's background is the normal image that the rotation restores.
-                // image2 is the highlight.
-                image1 = list[0].BackgroundImage;
+                // image_highlight is the highlight.
+                image_normal = list[0].BackgroundImage;
             }
 
 
-            image2 = Class_Function.StrToImg(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "选题模式", "按钮样式4");
+            image_highlight = Class_Function.StrToImg(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "选题模式", "按钮样式4");
             // The rotation buttons appear only when 按钮转动 is on and a single screen is attached.
             pl_btn.Visible = Class_Function.ReadIniBool(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "选题模式", "按钮转动", "false") && (Screen.AllScreens.Length <= 1);
         }
@@ -178,19 +177,19 @@ namespace KnowledgeContest
 
         private int per_geshu;
 
-        private string str1;
-        private string str2;
+        private string str_defaultpart;
+        private string str_defaultchild;
 
 
-        private void ShuaXing()
+        private void ShuaXin()
         {
             LocSizeImg locsizeimg = Class_Function.GetLocSizeImg(
                 MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮",
-            str1 + str2 + "题目选择按钮", "5");
+            str_defaultpart + str_defaultchild + "题目选择按钮", "5");
             int lastx = 0, lasty = 0;
             int w = locsizeimg.size.Width, h = locsizeimg.size.Height;
 
-            int stratx = (MyModule.size.Width - per_geshu * (w + 20)) / 2;
+            int startx = (MyModule.size.Width - per_geshu * (w + 20)) / 2;
             int starty = (MyModule.size.Height - (list.Count / per_geshu + 1) * (h + 20)) / 2;
             int screenwidth = Class_Function.ReadIniInt("分辨率", "x", "1366");
             int screenheight = Class_Function.ReadIniInt("分辨率", "y", "768");
@@ -200,10 +199,10 @@ namespace KnowledgeContest
                 list[i].xuhao = i + 1;
                 list[i].Format(locsizeimg);
 
-                lastx = stratx + (w + 20) * (i % per_geshu);
+                lastx = startx + (w + 20) * (i % per_geshu);
                 lasty = starty + (h + 20) * (i / per_geshu);
-                int locx = Class_Function.ReadIniInt(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮", "left" + (i + 1).ToString(), str1 + str2 + "题目选择按钮", lastx);
-                int locy = Class_Function.ReadIniInt(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮", "top" + (i + 1).ToString(), str1 + str2 + "题目选择按钮", lasty);
+                int locx = Class_Function.ReadIniInt(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮", "left" + (i + 1).ToString(), str_defaultpart + str_defaultchild + "题目选择按钮", lastx);
+                int locy = Class_Function.ReadIniInt(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮", "top" + (i + 1).ToString(), str_defaultpart + str_defaultchild + "题目选择按钮", lasty);
 
                 if (locx > screenwidth)
                 {
@@ -238,16 +237,16 @@ namespace KnowledgeContest
             {
                 // The 按钮样式 setting decides how a used tile is marked: 2 hides its label, 3 clears
                 // its background, 4 shows the style-4 image.
-                int button = Class_Function.ReadIniInt(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "选题模式", "按钮样式", "1");
-                if (button == 2)
+                int btnstyle = Class_Function.ReadIniInt(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "选题模式", "按钮样式", "1");
+                if (btnstyle == 2)
                 {
                     control.lab.Visible = false;
                 }
-                if (button == 3)
+                if (btnstyle == 3)
                 {
                     control.BackgroundImage = null;
                 }
-                if (button == 4)
+                if (btnstyle == 4)
                 {
                     control.BackgroundImage = Class_Function.StrToImg(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "选题模式", "按钮样式4");
                 }
@@ -275,7 +274,7 @@ namespace KnowledgeContest
 
         private void 刷新ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShuaXing();
+            ShuaXin();
         }
 
         public void 返回ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -330,7 +329,7 @@ namespace KnowledgeContest
             }
         }
         private bool _bool_yulan;
-        private Image image1, image2;
+        private Image image_normal, image_highlight;
 
         private void Frm_TitleChoose_Load(object sender, EventArgs e)
         {
@@ -378,7 +377,7 @@ namespace KnowledgeContest
 
         public void Frm_TitleChoose_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.返回ToolStripMenuItem_Click(button1, new EventArgs());
             }
@@ -422,25 +421,25 @@ namespace KnowledgeContest
         /// <summary>
         /// Each tick moves the highlight one step through listint and wraps at the end. With 3
         /// entries, intshu runs 0, 1, 2, then 3 resets to 0. Each step restores the previous tile
-        /// to image1.
+        /// to image_normal.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
             intshu++;
             if (intshu == 0)
             {
-                list[listint[0]].BackgroundImage = image2;
+                list[listint[0]].BackgroundImage = image_highlight;
             }
             else if (intshu >= listint.Count)
             {
-                list[listint[intshu - 1]].BackgroundImage = image1;
+                list[listint[intshu - 1]].BackgroundImage = image_normal;
                 intshu = 0;
-                list[listint[intshu]].BackgroundImage = image2;
+                list[listint[intshu]].BackgroundImage = image_highlight;
             }
             else
             {
-                list[listint[intshu - 1]].BackgroundImage = image1;
-                list[listint[intshu]].BackgroundImage = image2;
+                list[listint[intshu - 1]].BackgroundImage = image_normal;
+                list[listint[intshu]].BackgroundImage = image_highlight;
             }
         }
 
@@ -484,10 +483,10 @@ namespace KnowledgeContest
 
         private void 恢复默认位置ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Erasing the saved positions makes ShuaXing fall back to the str1+str2 section or the
-            // computed grid.
+            // Erasing the saved positions makes ShuaXin fall back to the
+            // str_defaultpart+str_defaultchild section or the computed grid.
             Class_Function.EraseSection(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "题目选择按钮");
-            ShuaXing();
+            ShuaXin();
 
         }
 

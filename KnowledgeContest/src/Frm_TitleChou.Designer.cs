@@ -20,7 +20,7 @@ namespace KnowledgeContest
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.更换背景图片ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.重置背景图片ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.返回ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.关闭ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.btn_back = new Paway.Windows.Forms.QQButton();
             this.btn_start = new Paway.Windows.Forms.QQButton();
             this.btn_stop = new Paway.Windows.Forms.QQButton();
@@ -47,7 +47,7 @@ namespace KnowledgeContest
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.更换背景图片ToolStripMenuItem,
             this.重置背景图片ToolStripMenuItem,
-            this.返回ToolStripMenuItem});
+            this.关闭ToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(149, 70);
             // 
@@ -67,13 +67,13 @@ namespace KnowledgeContest
             this.重置背景图片ToolStripMenuItem.Text = "重置背景图片";
             this.重置背景图片ToolStripMenuItem.Click += new System.EventHandler(this.重置背景图片ToolStripMenuItem_Click);
             // 
-            // 返回ToolStripMenuItem
+            // 关闭ToolStripMenuItem
             // 
-            this.返回ToolStripMenuItem.Image = global::KnowledgeContest.Properties.Resources.关闭1;
-            this.返回ToolStripMenuItem.Name = "返回ToolStripMenuItem";
-            this.返回ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
-            this.返回ToolStripMenuItem.Text = "关闭";
-            this.返回ToolStripMenuItem.Click += new System.EventHandler(this.关闭ToolStripMenuItem_Click);
+            this.关闭ToolStripMenuItem.Image = global::KnowledgeContest.Properties.Resources.关闭1;
+            this.关闭ToolStripMenuItem.Name = "关闭ToolStripMenuItem";
+            this.关闭ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
+            this.关闭ToolStripMenuItem.Text = "关闭";
+            this.关闭ToolStripMenuItem.Click += new System.EventHandler(this.关闭ToolStripMenuItem_Click);
             // 
             // btn_back
             // 
@@ -211,7 +211,7 @@ namespace KnowledgeContest
         }
 
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        public System.Windows.Forms.ToolStripMenuItem 返回ToolStripMenuItem;
+        public System.Windows.Forms.ToolStripMenuItem 关闭ToolStripMenuItem;
         public MyWinformControl.Control_Biaoqian control_Biaoqian1;
     }
 }

@@ -40,12 +40,12 @@ namespace KnowledgeContest
         }
 
         //预览构造函数
-        public Frm_TitleChou(MyWinForm.FormType formType, bool preview, Point point, string partname, string chlidpartname)
-            : base(formType, preview, point, partname, chlidpartname)
+        public Frm_TitleChou(MyWinForm.FormType formType, bool preview, Point point, string partname, string childpartname)
+            : base(formType, preview, point, partname, childpartname)
         {
             InitializeComponent();
             control_Biaoqian1.PartName = partname;
-            control_Biaoqian1.ChildPartName = chlidpartname;
+            control_Biaoqian1.ChildPartName = childpartname;
 
             if (preview)
             {
@@ -147,24 +147,24 @@ namespace KnowledgeContest
             // The label shows the drawn number as text; a non-numeric label opens nothing.
             if (int.TryParse(control_Biaoqian1.Str_name, out result))
             {
-                DataRow[] r = dt.Select("序号 ='" + result + "'");
-                if (r.Length == 0)
+                DataRow[] drawn = dt.Select("序号 ='" + result + "'");
+                if (drawn.Length == 0)
                 {
                     return;
                 }
 
                 // The drawn row is marked so the filter below leaves it out.
-                r[0]["是否选择"] = "True";
+                drawn[0]["是否选择"] = "True";
 
-                DataRow[] rr = dt.Select("是否选择 ='False'");
+                DataRow[] rest = dt.Select("是否选择 ='False'");
 
                 // Clone copies only the schema; the rows not yet drawn are then imported into it.
                 // When the drawn row was the last one left, the pool is left empty.
                 dt = dt.Clone();
 
-                foreach (DataRow r1 in rr)
+                foreach (DataRow row in rest)
                 {
-                    dt.ImportRow(r1);
+                    dt.ImportRow(row);
                 }
 
                 EnterAndOutForm.EnterForm(Formtype, PartName, ChildPartName);

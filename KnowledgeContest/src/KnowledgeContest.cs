@@ -85,23 +85,23 @@ namespace KnowledgeContest
 
             // The "over" notice goes first, then an empty message on the same topic, then an empty
             // message on each team's subtopic.
-            var mqttresult = new MqttApplicationMessage("quizshow" + intorderid.ToString(), Encoding.UTF8.GetBytes("{\"type\":\"over\"}"), MqttQualityOfServiceLevel.ExactlyOnce, false);
+            var message = new MqttApplicationMessage("quizshow" + intorderid.ToString(), Encoding.UTF8.GetBytes("{\"type\":\"over\"}"), MqttQualityOfServiceLevel.ExactlyOnce, false);
             var published = new System.Collections.Generic.List<Task>();
 
-            published.Add(PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult));
+            published.Add(PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(message));
 
-            mqttresult = new MqttApplicationMessage("quizshow" + intorderid.ToString(), new byte[0], MqttQualityOfServiceLevel.AtMostOnce, false);
+            message = new MqttApplicationMessage("quizshow" + intorderid.ToString(), new byte[0], MqttQualityOfServiceLevel.AtMostOnce, false);
 
-            published.Add(PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult));
+            published.Add(PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(message));
             // Team ids come from the team table, giving one subtopic per team, for example
             // "quizshow0/3" for team 3.
-            var intl = new MyModule().getListString<int>("select id from 代表队信息", "id");
+            var teamids = new MyModule().getListString<int>("select id from 代表队信息", "id");
 
 
-            foreach (var l in intl)
+            foreach (var l in teamids)
             {
-                mqttresult = new MqttApplicationMessage("quizshow" + intorderid.ToString() + "/" + l.ToString(), new byte[0], MqttQualityOfServiceLevel.ExactlyOnce, false);
-                published.Add(PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(mqttresult));
+                message = new MqttApplicationMessage("quizshow" + intorderid.ToString() + "/" + l.ToString(), new byte[0], MqttQualityOfServiceLevel.ExactlyOnce, false);
+                published.Add(PublicVar.Frm_main.EditTeam.mqttClient?.PublishAsync(message));
             }
 
             // The reference is dropped at once; the client is disconnected once the publishes are

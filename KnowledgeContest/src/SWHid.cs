@@ -11,8 +11,7 @@ namespace KnowledgeContest
         public static SWHidApi.CallbackDelegate call_delegatenet;
         public static void addLog(string info)
         {
-            System.Collections.Generic.IEnumerable<Screen> screen=Screen.AllScreens;
-            int screenCount=screen.Count();
+            int screenCount=Screen.AllScreens.Count();
             // Messages are dropped unless the main form exists, a contest is running and more than
             // one screen is attached.
             if (PublicVar.Frm_main != null && MyModule.bool_start == true && screenCount>1)
@@ -32,7 +31,7 @@ namespace KnowledgeContest
         /// msg 1 marks the receiver disconnected and releases the callback and device; msg 2 clears
         /// that mark; other values are ignored.
         /// </summary>
-        public static void nullclasee(int msg, int param1, string param2)
+        public static void DisconnectCallBack(int msg, int param1, string param2)
         { 
             if (msg == 1)
             {
@@ -90,17 +89,14 @@ namespace KnowledgeContest
             SWHidApi.SWHid_DelDevCacheCount();  //清除记录的遥控器缓存
 
 
-            bool init_flag = false;
-
-
-            init_flag = SWHidApi.SWHid_InitCallBack();
+            bool init_flag = SWHidApi.SWHid_InitCallBack();
             SWHidApi.SWHid_StartRecvThread();
 
 
             // Kept in a static field so the delegate stays alive while native code holds its
             // pointer; a local would be garbage-collected and the callback would hit a freed
             // delegate.
-            call_delegatenet = new SWHidApi.CallbackDelegate(nullclasee);
+            call_delegatenet = new SWHidApi.CallbackDelegate(DisconnectCallBack);
             SWHidApi.SWHid_SetCallbackAddrWithJsonNoSort(call_delegatenet);
 
 

@@ -29,7 +29,7 @@ namespace KnowledgeContest
         /// Only msg 1 (disconnect) and msg 2 change state; other values are ignored. Disconnect
         /// also releases the callback and closes the device.
         /// </summary>
-        public static void nullclasee(int msg, int param1, string param2) //断线回调函数
+        public static void DisconnectCallBack(int msg, int param1, string param2) //断线回调函数
         {
             if (msg == 1)
             {
@@ -49,7 +49,7 @@ namespace KnowledgeContest
         public static bool OpenDevice()
         {
             byte[] data = new byte[256];
-            if(SWNetApi.SWNet_OpenDevice("192.168.1.250", Convert.ToUInt16("60000")))
+            if(SWNetApi.SWNet_OpenDevice("192.168.1.250", 60000))
             {
                 if(!SWNetApi.SWNet_GetDeviceSystemInfo(data))
                 {
@@ -81,7 +81,7 @@ namespace KnowledgeContest
             SWNetApi.SWNet_StartRecvThread();
             // Kept in a static field so the delegate stays reachable for as long as the station
             // may call it back.
-            call_delegatenet = new SWNetApi.CallbackDelegate(nullclasee);
+            call_delegatenet = new SWNetApi.CallbackDelegate(DisconnectCallBack);
 
             SWNetApi.SWNet_SetCallbackAddrWithJsonNoSort(call_delegatenet);
             return true;

@@ -70,10 +70,10 @@ namespace RespondDll
         /// </summary>
         public long RespondNum;
 
-        public Respond(Control_Biaoqian timu, Control_Biaoqian ts, int id, bool b, ResponderType type)
+        public Respond(Control_Biaoqian timu, Control_Biaoqian ts, int id, bool run, ResponderType type)
         {
             ct_ts = ts;
-            bool_run = b;
+            bool_run = run;
             respondertype = type;
             MyModule mymodule = new MyModule();
             DataTable dt = mymodule.getDataTable("select * from 代表队信息 where 是否显示=true order by id");
@@ -99,14 +99,14 @@ namespace RespondDll
             return Convert.ToInt64("0" + new MyModule().getsqldata("select max(respondid) from 抢答数据")) + 1;
         }
 
-        public Respond(Control_Biaoqian timu, Control_Biaoqian ts, int id, bool b, ResponderType type, List<string> ports)
-            : this(timu, ts, id, b, type)
+        public Respond(Control_Biaoqian timu, Control_Biaoqian ts, int id, bool run, ResponderType type, List<string> ports)
+            : this(timu, ts, id, run, type)
         {
             Ports = ports;
         }
 
-        public Respond(Control_Biaoqian timu, Control_Biaoqian ts, int id, bool b, ResponderType type, string portName)
-            : this(timu, ts, id, b, type)
+        public Respond(Control_Biaoqian timu, Control_Biaoqian ts, int id, bool run, ResponderType type, string portName)
+            : this(timu, ts, id, run, type)
         {
             PortName = portName;
         }

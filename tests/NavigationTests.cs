@@ -63,7 +63,7 @@ namespace KnowledgeContest.Tests
             Assert.False(draw.Visible);
 
             Frm_Title title = Assert.IsType<Frm_Title>(Click(sub, "20分题"));
-            Assert.Same(title, EnterAndOutForm.TilteForm);
+            Assert.Same(title, EnterAndOutForm.TitleForm);
             Assert.False(Main.EditTeam.txt_score.Enabled);
             title.bt_back_Click(null, EventArgs.Empty);
             Assert.Same(sub, Current);

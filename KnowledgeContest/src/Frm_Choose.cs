@@ -226,9 +226,9 @@ namespace KnowledgeContest
             {
                 EnterAndOutForm.EnterForm(Formtype, this.PartName, this.ChildPartName);
                 //选题界面数字按钮传值
-                if (EnterAndOutForm.TilteForm != null)
+                if (EnterAndOutForm.TitleForm != null)
                 {
-                    ((Frm_Title)EnterAndOutForm.TilteForm).xuhao = biaoqian.xuhao - 1;
+                    ((Frm_Title)EnterAndOutForm.TitleForm).xuhao = biaoqian.xuhao - 1;
                 }
             }
 

@@ -164,7 +164,7 @@ namespace KnowledgeContest
             this.分数标签垂直居中ToolStripMenuItem.Size = new System.Drawing.Size(172, 22);
             this.分数标签垂直居中ToolStripMenuItem.Text = "分数标签垂直居中";
             this.分数标签垂直居中ToolStripMenuItem.Visible = false;
-            this.分数标签垂直居中ToolStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.分数标签垂直居中ToolStripMenuItem.Click += new System.EventHandler(this.分数标签垂直居中ToolStripMenuItem_Click);
             // 
             // 分数标签水平对齐ToolStripMenuItem
             // 

@@ -1608,7 +1608,7 @@ namespace KnowledgeContest
         /// This aligns, centres team 1 vertically and saves top1, then aligns again so the rest
         /// follow.
         /// </summary>
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void 分数标签垂直居中ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (listscore != null && listscore.Count > 0)
             {

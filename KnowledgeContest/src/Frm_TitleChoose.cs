@@ -170,7 +170,7 @@ namespace KnowledgeContest
             // The rotation buttons appear only when 按钮转动 is on and a single screen is attached.
             pl_btn.Visible = Class_Function.ReadIniBool(MyModule.Str_huanjiename + MyModule.Str_childhuanjiename + "选题模式", "按钮转动", "false") && (Screen.AllScreens.Length <= 1);
         }
-        public void userToolTar1_UserControlTextChange(object sender, EventArgs e)
+        public void userToolBar1_UserControlTextChange(object sender, EventArgs e)
         {
             MyModule.toolbar.ChangeLoc(list);
         }

@@ -169,9 +169,9 @@ namespace KnowledgeContest
 
                 EnterAndOutForm.EnterForm(Formtype, PartName, ChildPartName);
 
-                if (EnterAndOutForm.TilteForm != null)
+                if (EnterAndOutForm.TitleForm != null)
                 {
-                    (EnterAndOutForm.TilteForm as Frm_Title).xuhao = result - 1;
+                    (EnterAndOutForm.TitleForm as Frm_Title).xuhao = result - 1;
                 }
             }
         }

@@ -45,7 +45,7 @@ namespace MyWinForm
         /// <summary>
         /// 当前的题目画面
         /// </summary>
-        public static BaseForm TilteForm;
+        public static BaseForm TitleForm;
         private static Point point;
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace MyWinForm
                 }
                 title = new Frm_Title(FormType.ContentForm, false, point, dr);
             }
-            TilteForm = title;
+            TitleForm = title;
             ShowForm(title);
             if (PublicVar.Frm_main != null)
             {
@@ -224,7 +224,7 @@ namespace MyWinForm
             }
             baseForms.Clear();
             stack.Clear();
-            TilteForm = null;
+            TitleForm = null;
             MyModule.bool_start = false;
         }
 

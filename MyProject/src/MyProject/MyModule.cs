@@ -19,7 +19,7 @@ namespace MyProject
         /// 比赛是否已经开始（开始后图片从缓存读取）
         /// </summary>
         public static bool bool_start = false;
-        public static UserToolTar toolbar = new UserToolTar();
+        public static UserToolBar toolbar = new UserToolBar();
         /// <summary>
         /// 比赛画面的尺寸
         /// </summary>

@@ -6,7 +6,7 @@ namespace MyWinformControl
     /// <summary>
     /// 布局工具（MyModule.toolbar）：记住预览中的分数面板，按保存的位置重新排列标签
     /// </summary>
-    public class UserToolTar
+    public class UserToolBar
     {
         public List<Control_Score> listscore;
 
